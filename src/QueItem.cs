@@ -148,14 +148,15 @@ namespace MelbeTro
 				try {
 					// A rooted path is stored relative to the executable's location, so cue lists
 					// survive moving the program folder together with its audio. The result is a
-					// URI string, so separators become '/' and special characters may be escaped.
-					// If this conversion fails, for example because the entry assembly is
-					// unavailable, the value is kept exactly as given.
+					// URI string, so separators become '/'; its escapes are undone so that a name
+					// with spaces is stored as it is on disk. If this conversion fails, for
+					// example because the entry assembly is unavailable, the value is kept
+					// exactly as given.
 					if (Path.IsPathRooted(value))
 					{
 						Uri exeUri = new Uri(Assembly.GetEntryAssembly().Location);
 						Uri fileUri = exeUri.MakeRelativeUri(new Uri(value));
-						m_strFileName = fileUri.ToString();
+						m_strFileName = Uri.UnescapeDataString(fileUri.ToString());
 					} else {
 						m_strFileName = value;
 					}

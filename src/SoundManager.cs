@@ -422,7 +422,7 @@ namespace MelbeTro
             {
                 if (item.FadeInOutProvider != null)
                 {
-                    item.FadeInOutProvider.fadeMultipleType = fadeType;
+                    item.FadeInOutProvider.MultipleType = fadeType;
                 }
             }
         }

@@ -117,6 +117,7 @@ namespace MelbeTro
             this.txtTimerTick.Size = new System.Drawing.Size(40, 19);
             this.txtTimerTick.TabIndex = 7;
             this.txtTimerTick.Text = "100";
+            this.txtTimerTick.TextChanged += new System.EventHandler(this.txtTimerTick_TextChanged);
             // 
             // lblTimerTick
             // 

@@ -129,7 +129,7 @@ namespace MelbeTro
             this.tpkSkipOver = new MelbeTro.TimePicker();
             this.tpkDelayBy = new MelbeTro.TimePicker();
             this.pnlMasterVolume = new System.Windows.Forms.Panel();
-            this.faderMasterVolume = new MelbeTro.FaderTrackbar();
+            this.faderMasterVolume = new MelbeTro.MiniFaderTrackbar();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.tsLabelStatus = new System.Windows.Forms.ToolStripStatusLabel();
             this.tsSeparater = new System.Windows.Forms.ToolStripStatusLabel();
@@ -1676,7 +1676,7 @@ namespace MelbeTro
         private TimePicker tpkSkipOver;
         private TimePicker tpkDelayBy;
         private Panel pnlMasterVolume;
-        private FaderTrackbar faderMasterVolume;
+        private MiniFaderTrackbar faderMasterVolume;
         private GroupBox grpPlay;
         private Button cmdClearMidiPlay;
         private TextBox txtMidiPlay;

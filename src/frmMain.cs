@@ -190,8 +190,8 @@ namespace MelbeTro
         }
 
         /// <summary>
-        /// Closes any open MIDI input and opens the configured device again. A device number of -1,
-        /// or one past the count of connected devices, leaves MIDI closed.
+        /// Closes any open MIDI input and opens the configured device again. MIDI input turned off,
+        /// a device number of -1, or one past the count of connected devices, leaves MIDI closed.
         /// </summary>
         private void SetupMidiInputDevice()
         {
@@ -204,7 +204,7 @@ namespace MelbeTro
                 m_MidiIn.Dispose();
                 m_MidiIn = null;
             }
-            if (MidiIn.NumberOfDevices <= ConfigManager.GetInstance().MidiInDeviceNo || ConfigManager.GetInstance().MidiInDeviceNo == -1)
+            if (!ConfigManager.GetInstance().IsUseMidiInDevice || MidiIn.NumberOfDevices <= ConfigManager.GetInstance().MidiInDeviceNo || ConfigManager.GetInstance().MidiInDeviceNo == -1)
             {
                 return;
             }
@@ -302,6 +302,10 @@ namespace MelbeTro
             if (msg == WINDOW_MESSAGES.WM_DEVICECHANGE)
             {
                 SetupMidiInputDevice();
+            }
+            else if (msg == WINDOW_MESSAGES.WM_MBUTTONDOWN)
+            {
+                NotifyMiddleMouseButtonDown();
             }
             base.WndProc(ref m);
         }
@@ -1574,8 +1578,8 @@ namespace MelbeTro
         }
 
         /// <summary>
-        /// After the settings dialog closes, the MIDI device is reopened and the watch timer
-        /// restarted, because either may have changed.
+        /// After the settings dialog closes, the MIDI device is reopened, the watch timer
+        /// restarted and the fade curve handed to the cues, because any of them may have changed.
         /// </summary>
         private void 設定CToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -1583,6 +1587,7 @@ namespace MelbeTro
             config.ShowDialog();
             SetupMidiInputDevice();
             SoundManager.GetInstance().RestartWatchTimer();
+            SoundManager.GetInstance().ChangeFadeType(ConfigManager.GetInstance().FadeType);
         }
 
         private void Windows音量ミキサーVToolStripMenuItem_Click(object sender, EventArgs e)

@@ -175,7 +175,7 @@ namespace MelbeTro
         {
             // While cues are being set up, a press only fills the target text box and plays
             // nothing. In MIDI mode the box is written only when nano mode is on.
-            if(m_ParentWnd.SystemStatus == Status.QueueSetting) {
+            if(m_ParentWnd.SystemStatus == SystemStatus.Editing) {
                 if(m_txtSendTo != null) {
                     if(m_SendMode == SendMode.PadID) {
                         m_txtSendTo.Text = nPadID.ToString();
