@@ -835,6 +835,10 @@ namespace MelbeTro
 		/// <returns></returns>
 		public Keys GetKeyCodeFromMousePos(Point pos)
 		{
+			// The keyboard is drawn stretched from the back buffer, so the position is scaled
+			// back into the buffer's layout first.
+			pos = new Point(pos.X * this.BACK_BUFFER_SIZE.Width / this.Width, pos.Y * this.BACK_BUFFER_SIZE.Height / this.Height);
+
 			int base_x = 20;
 			int base_y = 16;
 

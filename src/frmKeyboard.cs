@@ -199,6 +199,7 @@ namespace MelbeTro
                 Properties.Settings.Default.KeyboardFormSize = this.RestoreBounds.Size;
             }
             Properties.Settings.Default.KeyboardFormTopMost = this.TopMost;
+            Properties.Settings.Default.Save();
         }
 
         private void chkMostTop_CheckedChanged(object sender, EventArgs e)

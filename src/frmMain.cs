@@ -379,13 +379,17 @@ namespace MelbeTro
                 item.Title = Path.GetFileNameWithoutExtension(strFileName);
             }
             manager.AddQue(item);
-            m_SelectedQueItem = item;
             DataGridViewRow row = new DataGridViewRow();
             row.CreateCells(dgvQueSheet);
             int rowIndex = dgvQueSheet.Rows.Add(row);
+            // The row gets its ID, and the item becomes the selected one, only as the current cell
+            // moves to it. The selection handler first writes the boxes back into the previous
+            // cue and reloads them, and any box whose text changes then is stored into the
+            // selected cue and redraws that cue's row.
+            dgvQueSheet["colQueID", rowIndex].Value = item.QueID.ToString();
             dgvQueSheet.Rows[rowIndex].Selected = true;
             dgvQueSheet.CurrentCell = dgvQueSheet[1, rowIndex];
-            dgvQueSheet["colQueID", rowIndex].Value = item.QueID.ToString();
+            m_SelectedQueItem = item;
             dgvQueSheet["colQueNo", rowIndex].Value = item.QueNo.ToString();
             dgvQueSheet["colTrigger", rowIndex].Value = item.TriggerName;
             dgvQueSheet["colTitle", rowIndex].Value = item.Title;
@@ -844,7 +848,9 @@ namespace MelbeTro
             {
                 return;
             }
-            if (m_LastSelectedRowIndex != -1)
+            // The previous row can be gone: Mono moves the current cell while 削除 removes a row,
+            // before the row count drops.
+            if (m_LastSelectedRowIndex != -1 && m_LastSelectedRowIndex < dgvQueSheet.Rows.Count)
             {
                 int lastQueID = int.Parse(dgvQueSheet["colQueID", m_LastSelectedRowIndex].Value.ToString());
                 QueItem lastItem = QueSheetManager.GetInstance().GetQueItemFromID(lastQueID);
@@ -862,7 +868,9 @@ namespace MelbeTro
             }
             if (0 < dgvQueSheet.SelectedRows.Count)
             {
-                int queID = int.Parse(dgvQueSheet["colQueID", dgvQueSheet.SelectedRows[0].Index].Value.ToString());
+                // The current cell's row is the selected one, and Mono updates SelectedRows only
+                // after this event.
+                int queID = int.Parse(dgvQueSheet["colQueID", currentCell.RowIndex].Value.ToString());
                 m_SelectedQueItem = QueSheetManager.GetInstance().GetQueItemFromID(queID);
             }
             else
