@@ -99,7 +99,10 @@ namespace MelbeTro.Tests
             SoundManager.GetInstance().Halting = false;
             QueSheetManager.GetInstance().Clear();
             KeyboardHook.Stop();
-            Properties.Settings.Default.Reset();
+            foreach (System.Configuration.SettingsProperty property in Properties.Settings.Default.Properties)
+            {
+                Properties.Settings.Default[property.Name] = System.ComponentModel.TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString((string)property.DefaultValue);
+            }
         }
 
         /// <summary>
