@@ -704,12 +704,14 @@ namespace MelbeTro
             {
                 nMaxWidth = (int)item.Reader.TotalTime.TotalMilliseconds / DI.MilliSecPerPixel;
             }
-            // Tick marks run every 10 px along the full buffer width; every 5th gets a longer line
-            // and every 10th a time label, so at 25 ms per pixel the labels are 2.5 s apart.
+            // The scale is drawn in the buffer's columns, as the wave is, and the buffer is shown
+            // from the Y axis on. Tick marks run every 10 px along the full buffer width; every 5th
+            // gets a longer line and every 10th a time label, so at 25 ms per pixel the labels are
+            // 2.5 s apart.
             while (nPixcelPos < nMaxWidth - DrawInfo.RIGHT_MARGIN)
             {
                 if (nLoop % 5 == 0)
-                    g.DrawLine(Pens.CadetBlue, DI.YAxisLeft + nPixcelPos, this.Height - DrawInfo.BUTTOM_MARGIN, DI.YAxisLeft + nPixcelPos, (this.Height - DrawInfo.BUTTOM_MARGIN) + 7);
+                    g.DrawLine(Pens.CadetBlue, nPixcelPos, this.Height - DrawInfo.BUTTOM_MARGIN, nPixcelPos, (this.Height - DrawInfo.BUTTOM_MARGIN) + 7);
 
                 if (nLoop % 10 == 0)
                 {
@@ -718,7 +720,7 @@ namespace MelbeTro
                        ).ToString(@"mm\:ss\.fff");
 
                     SizeF szTime = g.MeasureString(strTime, font, this.Width, format);
-                    Rectangle recDisp = new Rectangle(nPixcelPos + DI.YAxisLeft, (this.Height - DrawInfo.BUTTOM_MARGIN) + 2, (int)szTime.Width + 1, (int)szTime.Height + 1);
+                    Rectangle recDisp = new Rectangle(nPixcelPos, (this.Height - DrawInfo.BUTTOM_MARGIN) + 2, (int)szTime.Width + 1, (int)szTime.Height + 1);
                     recDisp.Offset((int)(-szTime.Width / 2), (int)(szTime.Height / 2));
                     g.DrawString(strTime, font, Brushes.White, recDisp, format);
                 }
@@ -846,6 +848,8 @@ namespace MelbeTro
             if (m_Reader == null)
                 return false;
             m_Wave32 = new NAudio.Wave.WaveChannel32(m_Reader);
+            // Without padding the preview ends at the end of the file.
+            m_Wave32.PadWithZeroes = false;
 
 
             // 処理前の準備．

@@ -704,9 +704,10 @@ namespace MelbeTro
             txtFadeInTime.Text = item.FadeInTime.ToString();
             txtFadeOutTime.Text = item.FadeOutTime.ToString();
             trbVolume.Volume = item.VolumeValue;
-            // The stored pan has the opposite sign to the slider. Reading and writing both negate
-            // it, so the round trip is unchanged.
-            trbPan.PanValue = item.PanValue * -1f;
+            // The stored pan runs from -1 to 1, as the channel takes it, with the opposite sign to
+            // the slider's -100 to 100. Reading and writing both convert it, so the round trip is
+            // unchanged.
+            trbPan.PanValue = item.PanValue * -100f;
             tpkDelayBy.Value = item.DelayBy;
             tpkSkipOver.Value = item.SkipOver;
             tpkEndPos.Value = item.EndPos;
@@ -1113,6 +1114,7 @@ namespace MelbeTro
                 key = Keys.Escape;
             }
             m_SelectedQueItem.StartTrigger.Key = key;
+            UpdateGridRow(m_SelectedQueItem.QueID);
             if (m_wndKeyboard != null)
             {
                 m_wndKeyboard.UpdateKeys();
@@ -1131,6 +1133,7 @@ namespace MelbeTro
                 key = Keys.Escape;
             }
             m_SelectedQueItem.PauseTrigger.Key = key;
+            UpdateGridRow(m_SelectedQueItem.QueID);
             if (m_wndKeyboard != null)
             {
                 m_wndKeyboard.UpdateKeys();
@@ -1149,6 +1152,7 @@ namespace MelbeTro
                 key = Keys.Escape;
             }
             m_SelectedQueItem.FadeInTrigger.Key = key;
+            UpdateGridRow(m_SelectedQueItem.QueID);
             if (m_wndKeyboard != null)
             {
                 m_wndKeyboard.UpdateKeys();
@@ -1167,6 +1171,7 @@ namespace MelbeTro
                 key = Keys.Escape;
             }
             m_SelectedQueItem.FadeOutTrigger.Key = key;
+            UpdateGridRow(m_SelectedQueItem.QueID);
             if (m_wndKeyboard != null)
             {
                 m_wndKeyboard.UpdateKeys();
@@ -1286,8 +1291,15 @@ namespace MelbeTro
         {
             if (m_SelectedQueItem != null)
             {
+                // A typed name that gives the cue another file loads it, as the … button does,
+                // so that its length shows and its triggers can play it.
+                bool bNewFile = m_SelectedQueItem.FileName != txtFileName.Text;
                 m_SelectedQueItem.FileName = txtFileName.Text;
                 UpdateGridRow(m_SelectedQueItem.QueID);
+                if (bNewFile && m_SelectedQueItem.CheckAudioFile())
+                {
+                    UpdateSelectedQueItemInfo(m_SelectedQueItem);
+                }
             }
         }
 
@@ -1637,8 +1649,8 @@ namespace MelbeTro
             {
                 return;
             }
-            // This is the inverse of the negation in `UpdateSelectedQueItemInfo`.
-            m_SelectedQueItem.PanValue = ((H_FaderTrackbar)sender).PanValue * -1f;
+            // This is the inverse of the conversion in `UpdateSelectedQueItemInfo`.
+            m_SelectedQueItem.PanValue = ((H_FaderTrackbar)sender).PanValue / -100f;
         }
 
         private void tpkDelayBy_ValueChanged(object sender, EventArgs e)
@@ -1762,6 +1774,7 @@ namespace MelbeTro
                 noteNo = -1;
             }
             m_SelectedQueItem.StartTrigger.NoteNo = noteNo;
+            UpdateGridRow(m_SelectedQueItem.QueID);
             if (m_SelectedQueItem.StartTrigger.NoteNo == -1)
             {
                 lblNoteNamePlay.Text = "";
@@ -1788,6 +1801,7 @@ namespace MelbeTro
                 noteNo = -1;
             }
             m_SelectedQueItem.PauseTrigger.NoteNo = noteNo;
+            UpdateGridRow(m_SelectedQueItem.QueID);
             if (m_SelectedQueItem.PauseTrigger.NoteNo == -1)
             {
                 lblNoteNamePause.Text = "";
@@ -1814,6 +1828,7 @@ namespace MelbeTro
                 noteNo = -1;
             }
             m_SelectedQueItem.FadeInTrigger.NoteNo = noteNo;
+            UpdateGridRow(m_SelectedQueItem.QueID);
             if (m_SelectedQueItem.FadeInTrigger.NoteNo == -1)
             {
                 lblNoteNameFadeIn.Text = "";
@@ -1840,6 +1855,7 @@ namespace MelbeTro
                 noteNo = -1;
             }
             m_SelectedQueItem.FadeOutTrigger.NoteNo = noteNo;
+            UpdateGridRow(m_SelectedQueItem.QueID);
             if (m_SelectedQueItem.FadeOutTrigger.NoteNo == -1)
             {
                 lblNoteNameFadeOut.Text = "";
@@ -1982,6 +1998,7 @@ namespace MelbeTro
                 padID = -1;
             }
             m_SelectedQueItem.StartTrigger.PadID = padID;
+            UpdateGridRow(m_SelectedQueItem.QueID);
             if (m_wndVirtualPad != null)
             {
                 m_wndVirtualPad.UpdatePadKeys();
@@ -2000,6 +2017,7 @@ namespace MelbeTro
                 padID = -1;
             }
             m_SelectedQueItem.PauseTrigger.PadID = padID;
+            UpdateGridRow(m_SelectedQueItem.QueID);
             if (m_wndVirtualPad != null)
             {
                 m_wndVirtualPad.UpdatePadKeys();
@@ -2018,6 +2036,7 @@ namespace MelbeTro
                 padID = -1;
             }
             m_SelectedQueItem.FadeInTrigger.PadID = padID;
+            UpdateGridRow(m_SelectedQueItem.QueID);
             if (m_wndVirtualPad != null)
             {
                 m_wndVirtualPad.UpdatePadKeys();
@@ -2036,6 +2055,7 @@ namespace MelbeTro
                 padID = -1;
             }
             m_SelectedQueItem.FadeOutTrigger.PadID = padID;
+            UpdateGridRow(m_SelectedQueItem.QueID);
             if (m_wndVirtualPad != null)
             {
                 m_wndVirtualPad.UpdatePadKeys();
@@ -2428,13 +2448,13 @@ namespace MelbeTro
         }
 
         /// <summary>
-        /// The sign is flipped for display, the same flip the pan slider uses when it writes
-        /// `PanValue`. For example, a stored -25 shows as "25". `Math.Round` rounds halves to even,
-        /// so 2.5 shows as "2".
+        /// The value is shown on the slider's scale, with the same flip and factor the pan slider
+        /// uses when it writes `PanValue`. For example, a stored -0.25 shows as "25". `Math.Round`
+        /// rounds halves to even, so 2.5 shows as "2".
         /// </summary>
         private string GetPanString(float fPanValue)
         {
-            string text = string.Format("{0}", Math.Round((double)(fPanValue * -1f)));
+            string text = string.Format("{0}", Math.Round((double)(fPanValue * -100f)));
             return text;
         }
 

@@ -272,6 +272,8 @@ namespace MelbeTro
             this.pnlControl.ResumeLayout(false);
             this.pnlControl.PerformLayout();
             this.ResumeLayout(false);
+            // The control gets its size now, before the constructor loads the file into it.
+            this.PerformLayout();
         }
 
         #endregion

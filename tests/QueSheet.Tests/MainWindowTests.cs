@@ -82,9 +82,7 @@ namespace MelbeTro.Tests
                 Ui.Field<TextBox>(form, "txtFileName").Text = strWave;
                 QueItem item = form.m_SelectedQueItem;
                 Assert.DoesNotContain("%20", item.FileName);
-                Assert.True(item.CheckAudioFile());
-
-                Ui.Call(form, "UpdateSelectedQueItemInfo", item);
+                Assert.True(item.IsAudioLoaded);
                 Assert.Equal(TimeSpan.FromSeconds(2), Ui.Field<TimePicker>(form, "tpkLength").Value);
             });
         }
@@ -144,8 +142,7 @@ namespace MelbeTro.Tests
             Ui.Run(() =>
             {
                 Ui.Field<Button>(form, "cmdAdd").PerformClick();
-                form.m_SelectedQueItem.FileName = strWave;
-                Assert.True(form.m_SelectedQueItem.CheckAudioFile());
+                Ui.Field<TextBox>(form, "txtFileName").Text = strWave;
 
                 Ui.WhenFormOpens(f => f is frmConfig, f =>
                 {
@@ -218,8 +215,7 @@ namespace MelbeTro.Tests
                 ConfigManager.GetInstance().IsUseWaveformTool = true;
                 ConfigManager.GetInstance().WaveformToolFileName = strTool;
                 Ui.Field<Button>(form, "cmdAdd").PerformClick();
-                form.m_SelectedQueItem.FileName = strWave;
-                Assert.True(form.m_SelectedQueItem.CheckAudioFile());
+                Ui.Field<TextBox>(form, "txtFileName").Text = strWave;
                 Ui.Call(form, "波形編集ツールWToolStripMenuItem_Click", form, EventArgs.Empty);
             });
             Assert.True(Ui.WaitFor(() => File.Exists(strOut) && File.ReadAllText(strOut).Contains("tool.wav")));

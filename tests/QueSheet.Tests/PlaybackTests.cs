@@ -17,7 +17,9 @@ namespace MelbeTro.Tests
             Ui.Run(() =>
             {
                 item = Ui.AddCue(form, "meter.wav", 5);
-                item.PanValue = -1f;
+                // The slider's far end that pans the cue hard left.
+                Ui.Field<H_FaderTrackbar>(form, "trbPan").PanValue = 100f;
+                Assert.Equal(-1f, item.PanValue);
                 grid = Ui.Field<DataGridView>(form, "dgvQueSheet");
                 Ui.Call(form, "dgvQueSheet_CellDoubleClick", grid, new DataGridViewCellEventArgs(1, 0));
             });

@@ -29,10 +29,10 @@ namespace MelbeTro.Tests
                 Assert.Equal("F6", keyPause.Text);
                 Assert.Equal(Keys.F5, item.StartTrigger.Key);
                 Assert.Equal(Keys.F6, item.PauseTrigger.Key);
+                Assert.Equal("SS PS", Ui.Field<DataGridView>(form, "dgvQueSheet").Rows[0].Cells["colTrigger"].Value);
 
                 Button exec = Ui.Field<Button>(form, "cmdExec");
                 exec.PerformClick();
-                Assert.Equal("SS PS", Ui.Field<DataGridView>(form, "dgvQueSheet").Rows[0].Cells["colTrigger"].Value);
                 exec.PerformClick();
                 exec.PerformClick();
                 Assert.Equal("再生モード", Ui.Field<ToolStripStatusLabel>(form, "tsLabelStatus").Text);
@@ -113,6 +113,11 @@ namespace MelbeTro.Tests
             {
                 Assert.Equal("C5", Ui.Field<Label>(form, "lblNoteNamePlay").Text);
                 Assert.Equal(60, item.StartTrigger.NoteNo);
+                TextBox midiPause = Ui.Field<TextBox>(form, "txtMidiPause");
+                Assert.False(midiPause.ReadOnly);
+                midiPause.Text = "61";
+                Assert.Equal(61, item.PauseTrigger.NoteNo);
+                Assert.Equal("C#5", Ui.Field<Label>(form, "lblNoteNamePause").Text);
                 Ui.Field<Button>(form, "cmdExec").PerformClick();
             });
             send(new byte[] { 0x90, 0x3C, 0x7F });

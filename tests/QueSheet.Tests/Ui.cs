@@ -148,16 +148,14 @@ namespace MelbeTro.Tests
         }
 
         /// <summary>
-        /// Adds a cue for a new WAV file through 追加 and the file name box, and loads it.
+        /// Adds a cue for a new WAV file through 追加 and the file name box.
         /// </summary>
         public static QueItem AddCue(frmMain form, string strName, double dSeconds)
         {
             string strWave = MakeWave(strName, dSeconds);
             Field<Button>(form, "cmdAdd").PerformClick();
             Field<TextBox>(form, "txtFileName").Text = strWave;
-            QueItem item = form.m_SelectedQueItem;
-            item.CheckAudioFile();
-            return item;
+            return form.m_SelectedQueItem;
         }
 
         public static T Field<T>(object target, string strName)
