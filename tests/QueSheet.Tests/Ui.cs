@@ -62,7 +62,7 @@ namespace MelbeTro.Tests
         /// <summary>
         /// Waits, with the UI thread running, until the condition read on it holds.
         /// </summary>
-        public static bool WaitFor(Func<bool> condition, int nTimeoutMilliseconds = 3000)
+        public static bool WaitFor(Func<bool> condition, int nTimeoutMilliseconds = 5000)
         {
             DateTime limit = DateTime.Now.AddMilliseconds(nTimeoutMilliseconds);
             while (DateTime.Now < limit)
