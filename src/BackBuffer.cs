@@ -59,7 +59,7 @@ namespace MelbeTro
         public void Refresh(Graphics g, int left, int right, int srcX)
         {
             int nWidth = Math.Min(right - left, m_Bitmap.Width - srcX);
-            if (nWidth <= 0 || srcX < 0)
+            if (nWidth <= 0)
             {
                 return;
             }

@@ -32,7 +32,7 @@ namespace MelbeTro
 
         private void DrawLevel(PictureBox pic, float fLevel)
         {
-            if (pic == null || pic.Width <= 0 || pic.Height <= 0)
+            if (pic.Width <= 0 || pic.Height <= 0)
             {
                 return;
             }

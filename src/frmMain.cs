@@ -1295,10 +1295,13 @@ namespace MelbeTro
                 // so that its length shows and its triggers can play it.
                 bool bNewFile = m_SelectedQueItem.FileName != txtFileName.Text;
                 m_SelectedQueItem.FileName = txtFileName.Text;
-                UpdateGridRow(m_SelectedQueItem.QueID);
                 if (bNewFile && m_SelectedQueItem.CheckAudioFile())
                 {
                     UpdateSelectedQueItemInfo(m_SelectedQueItem);
+                }
+                else
+                {
+                    UpdateGridRow(m_SelectedQueItem.QueID);
                 }
             }
         }
