@@ -266,13 +266,14 @@ namespace MelbeTro
 		}
 
 		/// <summary>
-		/// Maps the pan range -1..1 to -100..100 and truncates toward zero, so 0.255 reads as 25.
+		/// Maps the pan range -1..1 to -100..100 and rounds to the nearest whole number, so a
+		/// slider value such as -53 (stored as 0.53) reads back unchanged.
 		/// Unlike PanValue, the setter does not push the value to a loaded channel.
 		/// </summary>
 		public int PanIntValue {
 			get { 
 				float fPan = m_fPan * 100;
-				return (int)fPan;
+				return (int)Math.Round(fPan);
 			}
 			set {
 				m_fPan = value / 100F;

@@ -330,14 +330,21 @@ namespace MelbeTro
                 return true;
             }
 
+            // A stopped cue gets a new player, as PlayQueItem does, so it starts again with its
+            // delay, skip-over and end position. A paused cue resumes where it was.
+            if (item.WavePlayer.PlaybackState == NAudio.Wave.PlaybackState.Stopped && item.CreateWavePlayer() == false)
+            {
+                return false;
+            }
+
             if (item.WavePlayer.PlaybackState != NAudio.Wave.PlaybackState.Playing)
             {
                 // Starts silent, then hands the level to the fade provider while Reader volume
                 // goes back to the master level.
                 item.Reader.Volume = 0.0f ;
                 item.WavePlayer.Play();
-                // Can add a duplicate entry when the item is already in the list, for example
-                // while Paused.
+                // リストに一つだけ追加
+                m_lstNowPlayingQue.Remove(item);
                 m_lstNowPlayingQue.Add(item);
             }
 

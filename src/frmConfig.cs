@@ -73,10 +73,10 @@ namespace MelbeTro
         {
             ConfigManager.GetInstance().IsRestoreWindow = chkRestoreWindowPos.Checked;
             ConfigManager.GetInstance().IsDontSleep = chkDontSleep.Checked;
-            // A timer interval that does not parse falls back to 100 ms; the value is not
-            // range-checked, so zero or a negative number is stored as typed.
+            // A timer interval that does not parse, or that the timer cannot take (zero or less),
+            // falls back to 100 ms.
             Int32 timerTick = 100;
-            if (!Int32.TryParse(txtTimerTick.Text, out timerTick))
+            if (!Int32.TryParse(txtTimerTick.Text, out timerTick) || timerTick <= 0)
             {
                 timerTick = 100;
             }

@@ -573,6 +573,7 @@ namespace MelbeTro
             this.txtPadFadeOut.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.txtPadFadeOut.Location = new System.Drawing.Point(71, 61);
             this.txtPadFadeOut.Name = "txtPadFadeOut";
+            this.txtPadFadeOut.ReadOnly = true;
             this.txtPadFadeOut.Size = new System.Drawing.Size(42, 19);
             this.txtPadFadeOut.TabIndex = 50;
             this.txtPadFadeOut.TabStop = false;
@@ -668,6 +669,7 @@ namespace MelbeTro
             this.txtMidiFadeOut.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.txtMidiFadeOut.Location = new System.Drawing.Point(71, 39);
             this.txtMidiFadeOut.Name = "txtMidiFadeOut";
+            this.txtMidiFadeOut.ReadOnly = true;
             this.txtMidiFadeOut.Size = new System.Drawing.Size(42, 19);
             this.txtMidiFadeOut.TabIndex = 38;
             this.txtMidiFadeOut.TabStop = false;
@@ -733,6 +735,7 @@ namespace MelbeTro
             this.txtPadFadeIn.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.txtPadFadeIn.Location = new System.Drawing.Point(71, 64);
             this.txtPadFadeIn.Name = "txtPadFadeIn";
+            this.txtPadFadeIn.ReadOnly = true;
             this.txtPadFadeIn.Size = new System.Drawing.Size(42, 19);
             this.txtPadFadeIn.TabIndex = 47;
             this.txtPadFadeIn.TabStop = false;
@@ -828,6 +831,7 @@ namespace MelbeTro
             this.txtMidiFadeIn.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.txtMidiFadeIn.Location = new System.Drawing.Point(71, 39);
             this.txtMidiFadeIn.Name = "txtMidiFadeIn";
+            this.txtMidiFadeIn.ReadOnly = true;
             this.txtMidiFadeIn.Size = new System.Drawing.Size(42, 19);
             this.txtMidiFadeIn.TabIndex = 38;
             this.txtMidiFadeIn.TabStop = false;
@@ -890,6 +894,7 @@ namespace MelbeTro
             this.txtPadPause.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.txtPadPause.Location = new System.Drawing.Point(71, 64);
             this.txtPadPause.Name = "txtPadPause";
+            this.txtPadPause.ReadOnly = true;
             this.txtPadPause.Size = new System.Drawing.Size(42, 19);
             this.txtPadPause.TabIndex = 42;
             this.txtPadPause.TabStop = false;
@@ -931,6 +936,7 @@ namespace MelbeTro
             this.txtMidiPause.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.txtMidiPause.Location = new System.Drawing.Point(71, 39);
             this.txtMidiPause.Name = "txtMidiPause";
+            this.txtMidiPause.ReadOnly = true;
             this.txtMidiPause.Size = new System.Drawing.Size(42, 19);
             this.txtMidiPause.TabIndex = 38;
             this.txtMidiPause.TabStop = false;
@@ -1018,6 +1024,7 @@ namespace MelbeTro
             this.txtPadPlay.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.txtPadPlay.Location = new System.Drawing.Point(71, 64);
             this.txtPadPlay.Name = "txtPadPlay";
+            this.txtPadPlay.ReadOnly = true;
             this.txtPadPlay.Size = new System.Drawing.Size(42, 19);
             this.txtPadPlay.TabIndex = 38;
             this.txtPadPlay.TabStop = false;
@@ -1059,6 +1066,7 @@ namespace MelbeTro
             this.txtMidiPlay.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.txtMidiPlay.Location = new System.Drawing.Point(71, 39);
             this.txtMidiPlay.Name = "txtMidiPlay";
+            this.txtMidiPlay.ReadOnly = true;
             this.txtMidiPlay.Size = new System.Drawing.Size(42, 19);
             this.txtMidiPlay.TabIndex = 35;
             this.txtMidiPlay.TabStop = false;

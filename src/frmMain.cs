@@ -74,12 +74,12 @@ namespace MelbeTro
         }
 
         /// <summary>
-        /// The LED is off when there is no open input, the device is unset (-1), or the configured
-        /// index is past the connected device count.
+        /// The LED is off when MIDI input is not in use, there is no open input, the device is
+        /// unset (-1), or the configured index is past the connected device count.
         /// </summary>
         public Image GetMidiLEDImage()
         {
-            if (m_MidiIn == null || ConfigManager.GetInstance().MidiInDeviceNo == -1 || MidiIn.NumberOfDevices <= ConfigManager.GetInstance().MidiInDeviceNo)
+            if (!ConfigManager.GetInstance().IsUseMidiInDevice || m_MidiIn == null || ConfigManager.GetInstance().MidiInDeviceNo == -1 || MidiIn.NumberOfDevices <= ConfigManager.GetInstance().MidiInDeviceNo)
             {
                 return m_bmpGreenOff;
             }
@@ -838,8 +838,14 @@ namespace MelbeTro
                 m_LastSelectedRowIndex = -1;
                 // Hiding is deferred through the message queue rather than done here.
                 // `ChangeAllTabPageVisible` rebuilds the tab pages, and doing that inside the
-                // grid's own CurrentCellChanged event is avoided.
-                this.BeginInvoke(new Action(() => m_TabMan.ChangeAllTabPageVisible(false)));
+                // grid's own CurrentCellChanged event is avoided. The focus moves to the grid
+                // first: Mono cannot paint a tab control whose pages are rebuilt while a box on
+                // one of them has the focus.
+                this.BeginInvoke(new Action(() =>
+                {
+                    dgvQueSheet.Focus();
+                    m_TabMan.ChangeAllTabPageVisible(false);
+                }));
                 return;
             }
             m_TabMan.ChangeAllTabPageVisible(true);
@@ -1635,6 +1641,11 @@ namespace MelbeTro
                     dgvQueSheet["colQueNo", rowIndex].Value = item.QueNo;
                 }
             }
+            // The selected cue's boxes take the new number, so it is not written back later.
+            if (m_SelectedQueItem != null)
+            {
+                UpdateSelectedQueItemInfo(m_SelectedQueItem);
+            }
         }
 
         private void trbVolume_ValueChanged(object sender, EventArgs e)
@@ -1723,7 +1734,8 @@ namespace MelbeTro
         /// </summary>
         private void midiIn_MessageReceived(object sender, MidiInMessageEventArgs e)
         {
-            if (e.MidiEvent.CommandCode != MidiCommandCode.NoteOn)
+            // A note-on with velocity 0 is a key release, which NAudio gives as a plain NoteEvent.
+            if (!(e.MidiEvent is NoteOnEvent))
             {
                 // Any control-change message with value 127 stops all cues, whatever the
                 // controller number.

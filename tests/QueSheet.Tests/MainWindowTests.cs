@@ -58,6 +58,8 @@ namespace MelbeTro.Tests
                 Ui.AnswerMessageBox(DialogResult.OK);
                 Ui.Call(form, "キューNoふり直しToolStripMenuItem_Click", form, EventArgs.Empty);
                 Assert.Equal(new[] { "1", "2", "3" }, GridColumn(grid, "colQueNo"));
+                grid.CurrentCell = grid[1, 0];
+                Assert.Equal(new[] { 1, 2, 3 }, QueSheetManager.GetInstance().QueItemList.Select(q => q.QueNo).OrderBy(n => n));
 
                 Ui.Field<Button>(form, "cmdRemove").PerformClick();
                 Assert.Equal(2, grid.Rows.Count);
@@ -103,7 +105,7 @@ namespace MelbeTro.Tests
                 item.PauseTrigger.NoteNo = 61;
                 item.FadeOutTrigger.PadID = 7;
                 item.VolumeValue = 0.5f;
-                item.PanValue = -1f;
+                Ui.Field<H_FaderTrackbar>(form, "trbPan").PanValue = -53f;
                 item.FadeInTime = 1500;
                 item.DelayBy = TimeSpan.FromSeconds(1);
                 item.SkipOver = TimeSpan.FromMilliseconds(250);
@@ -113,6 +115,7 @@ namespace MelbeTro.Tests
                 Assert.True(form.SaveQueSheetFile(strSheet));
 
                 form.RestoreMasterVolume(1f);
+                Ui.Field<TextBox>(form, "txtTitle").Focus();
                 Assert.True(form.LoadQueSheetFile(strSheet));
                 Ui.Call(form, "RestoreGrid");
                 QueItem loaded = QueSheetManager.GetInstance().QueItemList.Single();
@@ -123,7 +126,7 @@ namespace MelbeTro.Tests
                 Assert.Equal(7, loaded.FadeOutTrigger.PadID);
                 Assert.Equal(-1, loaded.StartTrigger.PadID);
                 Assert.Equal(0.5f, loaded.VolumeValue);
-                Assert.Equal(-1f, loaded.PanValue);
+                Assert.Equal("-53", Ui.Field<DataGridView>(form, "dgvQueSheet").Rows[0].Cells["colPan"].Value);
                 Assert.Equal(1500, loaded.FadeInTime);
                 Assert.Equal(TimeSpan.FromSeconds(1), loaded.DelayBy);
                 Assert.Equal(TimeSpan.FromMilliseconds(250), loaded.SkipOver);
@@ -131,7 +134,14 @@ namespace MelbeTro.Tests
                 Assert.True(loaded.IsLoop);
                 Assert.True(loaded.IsAudioLoaded);
                 Assert.Equal(0.25f, SoundManager.GetInstance().MasterVolume);
+
+                // 新規 with a box on a tab focused.
+                Ui.Field<TextBox>(form, "txtTitle").Focus();
+                Ui.AnswerMessageBox(DialogResult.No);
+                Ui.Call(form, "新規作成NToolStripMenuItem_Click", form, EventArgs.Empty);
             });
+            Assert.True(Ui.WaitFor(() => Ui.Field<TabControl>(form, "tabDetail").TabPages.Count == 0 && QueSheetManager.GetInstance().QueItemList.Count == 0));
+            Ui.Run(() => form.Refresh());
         }
 
         [Fact]
@@ -175,6 +185,17 @@ namespace MelbeTro.Tests
                 Assert.False(config.IsUseMidiInDevice);
                 Assert.True(config.IsUseWaveformTool);
                 Assert.Equal("/bin/true", config.WaveformToolFileName);
+
+                // A tick the timer cannot take is saved as 100 ms.
+                Ui.WhenFormOpens(f => f is frmConfig, f =>
+                {
+                    Ui.Field<TextBox>(f, "txtTimerTick").Text = "0";
+                    Ui.Field<Button>(f, "cmdOK").PerformClick();
+                });
+                Ui.Call(form, "設定CToolStripMenuItem_Click", form, EventArgs.Empty);
+                ConfigManager.SetNewInstance(new ConfigManager());
+                new frmMain();
+                Assert.Equal(100, ConfigManager.GetInstance().TimerTick);
 
                 // A file that cannot be read leaves the defaults.
                 File.WriteAllText(config.ConfigFileName, "<ConfigManager><TimerTick>x");

@@ -57,7 +57,13 @@ namespace MelbeTro.Tests
                 Assert.Equal(NAudio.Wave.PlaybackState.Playing, item.WavePlayer.PlaybackState);
                 Assert.True(item.Reader.CurrentTime <= TimeSpan.FromMilliseconds(400));
             });
-            Ui.Run(() => SoundManager.GetInstance().StopAllQueItem());
+            // A stop that lands within the last buffer before the end point counts as the end
+            // and loops again, so the loop is turned off before the cue is stopped.
+            Ui.Run(() =>
+            {
+                item.IsLoop = false;
+                SoundManager.GetInstance().StopAllQueItem();
+            });
         }
 
         [Fact]

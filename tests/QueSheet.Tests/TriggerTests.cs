@@ -29,7 +29,10 @@ namespace MelbeTro.Tests
                 Assert.Equal("F6", keyPause.Text);
                 Assert.Equal(Keys.F5, item.StartTrigger.Key);
                 Assert.Equal(Keys.F6, item.PauseTrigger.Key);
-                Assert.Equal("SS PS", Ui.Field<DataGridView>(form, "dgvQueSheet").Rows[0].Cells["colTrigger"].Value);
+                TextBox keyFadeIn = Ui.Field<TextBox>(form, "txtKeyFadeIn");
+                keyFadeIn.Focus();
+                Ui.PressKey(keyFadeIn, Keys.F7);
+                Assert.Equal("SS PS FI", Ui.Field<DataGridView>(form, "dgvQueSheet").Rows[0].Cells["colTrigger"].Value);
 
                 Button exec = Ui.Field<Button>(form, "cmdExec");
                 exec.PerformClick();
@@ -44,9 +47,16 @@ namespace MelbeTro.Tests
             Assert.True(Ui.WaitFor(() => item.PlayStatus == Status.Paused));
             Ui.Run(() => Ui.PressKey(form, Keys.F6));
             Assert.True(Ui.WaitFor(() => item.PlayStatus == Status.Playing));
+            Ui.Run(() => Ui.PressKey(form, Keys.F6));
+            Assert.True(Ui.WaitFor(() => item.PlayStatus == Status.Paused));
+            Ui.Run(() => Ui.PressKey(form, Keys.F7));
+            Assert.True(Ui.WaitFor(() => item.PlayStatus == Status.Playing));
             Ui.Run(() => Ui.PressKey(form, Keys.F5));
             Assert.True(Ui.WaitFor(() => item.PlayStatus == Status.Stopped));
 
+            // Cues play again once a halt has ended.
+            Ui.Run(() => Ui.PressKey(form, Keys.Escape));
+            Assert.True(Ui.WaitFor(() => !SoundManager.GetInstance().Halting));
             Ui.Run(() => Ui.PressKey(form, Keys.F5));
             Assert.True(Ui.WaitFor(() => item.PlayStatus == Status.Playing));
             Ui.Run(() => Ui.PressKey(form, Keys.Escape));
@@ -65,6 +75,8 @@ namespace MelbeTro.Tests
                 item.FadeOutTrigger.Key = Keys.F8;
                 item.FadeInTime = 300;
                 item.FadeOutTime = 300;
+                item.SkipOver = TimeSpan.FromSeconds(3);
+                item.EndPos = TimeSpan.FromSeconds(5);
                 Ui.Call(form, "UpdateSelectedQueItemInfo", item);
                 Ui.Field<Button>(form, "cmdExec").PerformClick();
                 Ui.PressKey(form, Keys.F7);
@@ -74,6 +86,14 @@ namespace MelbeTro.Tests
             Assert.True(Ui.WaitFor(() => item.FadeInOutProvider.fadeState == NAudio.Wave.SampleProviders.FadeInOutSampleProviderEx.FadeState.FullVolume));
             Ui.Run(() => Ui.PressKey(form, Keys.F8));
             Assert.True(Ui.WaitFor(() => item.PlayStatus == Status.Stopped));
+
+            // A stopped cue fades in from its skip-over point at once, and again after it has
+            // played to its end position.
+            Ui.Run(() => Ui.PressKey(form, Keys.F7));
+            Assert.True(Ui.WaitFor(() => item.PlayStatus == Status.Playing && TimeSpan.FromSeconds(3) <= item.Reader.CurrentTime, 1500));
+            Assert.True(Ui.WaitFor(() => item.PlayStatus == Status.Stopped));
+            Ui.Run(() => Ui.PressKey(form, Keys.F7));
+            Assert.True(Ui.WaitFor(() => TimeSpan.FromSeconds(3) <= item.Reader.CurrentTime, 1500));
         }
 
         [Fact]
@@ -94,13 +114,15 @@ namespace MelbeTro.Tests
             TextBox midiPlay = null;
             Ui.Run(() =>
             {
+                PictureBox led = Ui.Field<PictureBox>(form, "imgMidiConStatus");
                 ConfigManager.GetInstance().MidiInDeviceNo = 0;
+                Ui.Call(form, "SetupMidiInputDevice");
+                Assert.Same(Ui.Field<System.Drawing.Bitmap>(form, "m_bmpGreenOn"), led.Image);
                 ConfigManager.GetInstance().IsUseMidiInDevice = false;
                 Ui.Call(form, "SetupMidiInputDevice");
-                Assert.Same(Ui.Field<System.Drawing.Bitmap>(form, "m_bmpGreenOff"), form.GetMidiLEDImage());
+                Assert.Same(Ui.Field<System.Drawing.Bitmap>(form, "m_bmpGreenOff"), led.Image);
                 ConfigManager.GetInstance().IsUseMidiInDevice = true;
                 Ui.Call(form, "SetupMidiInputDevice");
-                Assert.Same(Ui.Field<System.Drawing.Bitmap>(form, "m_bmpGreenOn"), form.GetMidiLEDImage());
 
                 item = Ui.AddCue(form, "midi.wav", 5);
                 Ui.Field<TabControl>(form, "tabDetail").SelectedTab = Ui.Field<TabPage>(form, "pageTrigger");
@@ -113,13 +135,11 @@ namespace MelbeTro.Tests
             {
                 Assert.Equal("C5", Ui.Field<Label>(form, "lblNoteNamePlay").Text);
                 Assert.Equal(60, item.StartTrigger.NoteNo);
-                TextBox midiPause = Ui.Field<TextBox>(form, "txtMidiPause");
-                Assert.False(midiPause.ReadOnly);
-                midiPause.Text = "61";
-                Assert.Equal(61, item.PauseTrigger.NoteNo);
-                Assert.Equal("C#5", Ui.Field<Label>(form, "lblNoteNamePause").Text);
                 Ui.Field<Button>(form, "cmdExec").PerformClick();
             });
+            // A key release (a note-on with velocity 0) fires nothing: the note-on after it starts
+            // the cue.
+            send(new byte[] { 0x90, 0x3C, 0x00 });
             send(new byte[] { 0x90, 0x3C, 0x7F });
             Assert.True(Ui.WaitFor(() => item.PlayStatus == Status.Playing));
             send(new byte[] { 0xB0, 0x07, 0x7F });
