@@ -17,6 +17,10 @@ namespace MelbeTro
 			{
 				components.Dispose();
 			}
+			if (disposing)
+			{
+				bmpFaderH.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 

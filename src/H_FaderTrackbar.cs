@@ -98,13 +98,15 @@ namespace MelbeTro
 			this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
 			m_bDraging = false;
 			m_fPanValue = 0;
+			// 既定の大きさのままでは Resize が来ないので、ここで配置を計算する
+			H_FaderTrackbar_Resize(this, EventArgs.Empty);
 		}
 		#endregion
 
 		#region デストラクタ
 		/// <summary>
-		/// The bitmap from the resources is released only when the finalizer runs, and the Dispose
-		/// override does not release it.
+		/// The bitmap from the resources is released by Dispose, or here when the control is never
+		/// disposed.
 		/// </summary>
 		~H_FaderTrackbar()
 		{
@@ -145,6 +147,7 @@ namespace MelbeTro
 			font.Dispose();
 			stringFormat.Dispose();
 			g.Dispose();
+			bmp.Dispose();
 
 
 			DI.SliderLeftPos.X = DrawInfo.MARGIN_H;

@@ -17,6 +17,10 @@ namespace MelbeTro
 			{
 				components.Dispose();
 			}
+			if (disposing)
+			{
+				bmpMiniFader.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 

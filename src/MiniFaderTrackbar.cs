@@ -148,6 +148,8 @@ namespace MelbeTro
 			m_bDraging = false;
 			m_fDecibel = 0;
 			m_fVolume = 1.0f;
+			// 既定の大きさのままでは Resize が来ないので、ここで配置を計算する
+			MiniFaderTrackbar_Resize(this, EventArgs.Empty);
 		}
 		#endregion
 
@@ -194,6 +196,7 @@ namespace MelbeTro
 			font.Dispose();
 			stringFormat.Dispose();
 			g.Dispose();
+			bmp.Dispose();
 
 
 			DI.MeterMaxLeftPos.X = DrawInfo.LEFT_MARGIN;

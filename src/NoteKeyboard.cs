@@ -64,8 +64,8 @@ namespace MelbeTro
 		}
 
 		/// <summary>
-		/// The back buffer is released here, in the finalizer. Dispose(bool) below only disposes
-		/// the components container.
+		/// The back buffer is released by Dispose(bool) below, or here when the control is never
+		/// disposed.
 		/// </summary>
 		~NoteKeyboard()
 		{
@@ -95,9 +95,8 @@ namespace MelbeTro
 		}
 
 		/// <summary>
-		/// Builds a rounded outline clockwise from the top-left corner. The corner arcs do not
-		/// share one diameter: top-left is 2*radius, top-right and bottom-left are 4*radius, and
-		/// bottom-right is 6*radius. With radius 2 that gives 4, 8, 12 and 8 pixels.
+		/// Builds a rounded outline clockwise from the top-left corner. Every corner arc has a
+		/// diameter of 2*radius, so it meets the straight edges that start radius in from it.
 		/// </summary>
 		public System.Drawing.Drawing2D.GraphicsPath GetRoundRect(Rectangle rect, int radius)
 		{
@@ -106,13 +105,13 @@ namespace MelbeTro
 			path.AddArc(rect.Left, rect.Top, radius * 2, radius * 2, 180, 90);
 			path.AddLine(rect.Left + radius, rect.Top, rect.Right - radius, rect.Top);
 
-			path.AddArc(rect.Right - radius * 4, rect.Top, radius * 4, radius * 4, 270, 90);
+			path.AddArc(rect.Right - radius * 2, rect.Top, radius * 2, radius * 2, 270, 90);
 			path.AddLine(rect.Right, rect.Top + radius, rect.Right, rect.Bottom - radius);
 
-			path.AddArc(rect.Right - radius * 6, rect.Bottom - radius * 6, radius * 6, radius * 6, 0, 90);
+			path.AddArc(rect.Right - radius * 2, rect.Bottom - radius * 2, radius * 2, radius * 2, 0, 90);
 			path.AddLine(rect.Right - radius, rect.Bottom, rect.Left + radius, rect.Bottom);
 
-			path.AddArc(rect.Left, rect.Bottom - radius * 4, radius * 4, radius * 4, 90, 90);
+			path.AddArc(rect.Left, rect.Bottom - radius * 2, radius * 2, radius * 2, 90, 90);
 			path.AddLine(rect.Left, rect.Bottom - radius, rect.Left, rect.Top + radius);
 
 			path.CloseFigure();
@@ -250,7 +249,7 @@ namespace MelbeTro
 			path.AddLine(left + radius, top, left + width - radius, top);
 
 			int right = left + width;
-			path.AddArc(right - radius * 4, top, radius * 4, radius * 4, 270, 90);
+			path.AddArc(right - radius * 2, top, radius * 2, radius * 2, 270, 90);
 			path.AddLine(right, top + radius, right, top + ((KEY_SIZE.Height + 2) * 2) - radius);
 			// y 254 is the bottom of row 4 (58 + 66*2 + 64), so the key spans two rows including
 			// the 2px gap between them.
@@ -266,6 +265,7 @@ namespace MelbeTro
 			var b = new System.Drawing.SolidBrush(this.COLOR_DISABLE_BUTTON_FACE);
 			g.FillPath(b, path);
 			b.Dispose();
+			path.Dispose();
 		}
 
 		/// <summary>
@@ -361,7 +361,8 @@ namespace MelbeTro
 					}
 
 					rect = new Rectangle(pos, size);
-					g.FillPath(b, this.GetRoundRect(rect, MARGIN_FUNCTION));
+					using (var path = this.GetRoundRect(rect, MARGIN_FUNCTION))
+						g.FillPath(b, path);
 					DrawText(g, rect, GetKeyString(key), StringAlignment.Center);
 				}
 				else
@@ -422,7 +423,8 @@ namespace MelbeTro
 
 
 					rect = new Rectangle(pos, size);
-					g.FillPath(b, this.GetRoundRect(rect, MARGIN));
+					using (var path = this.GetRoundRect(rect, MARGIN))
+						g.FillPath(b, path);
 					DrawText(g, rect, GetKeyString(key), StringAlignment.Center);
 				}
 
@@ -1157,6 +1159,10 @@ namespace MelbeTro
 			if (disposing && (components != null)) 
 			{
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				this.m_DrawBuffer.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -168,6 +168,15 @@ namespace MelbeTro
 			}
 		}
 
+		/// <summary>
+		/// The file name resolved against the executable's folder, where FileName is relative to,
+		/// so the file is found whatever the working directory is. A rooted name stays as it is.
+		/// </summary>
+		[XmlIgnore]
+		public string FullFileName {
+			get {	return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, m_strFileName); }
+		}
+
 		public bool IsLoop {
 			get {	return m_bLoop; }
 			set {	m_bLoop=value; }
@@ -361,12 +370,12 @@ namespace MelbeTro
 				// call.
 				Dispose();
 
-				if(File.Exists(m_strFileName)) {
+				if(File.Exists(FullFileName)) {
 					if (m_Reader != null) {
 						m_Reader.Dispose();
 						m_Reader = null;
 					}
-					m_Reader = new AudioFileReader(m_strFileName);
+					m_Reader = new AudioFileReader(FullFileName);
 					if(m_Reader == null) {
 						m_WavePlayer=null;
 						return false;

@@ -20,8 +20,7 @@ namespace MelbeTro
         Int32 m_NoteNo;
 
         /// <summary>
-        /// The default constructor does not set this field, so it stays 0 rather than -1 and
-        /// matches pad 0.
+        /// パッドID
         /// </summary>
         int m_nPadID; // -1の時は未定義状態
 
@@ -34,6 +33,7 @@ namespace MelbeTro
             m_TriggerKey = System.Windows.Forms.Keys.Escape;
             m_Type = TriggerType.Start;
             m_NoteNo = -1; // 欠落
+            m_nPadID = -1;
         }
 
         /// <summary>

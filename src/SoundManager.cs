@@ -125,6 +125,8 @@ namespace MelbeTro
 
             m_timWatch = new System.Timers.Timer();
             m_timWatch.Elapsed += OnElapsed_WatchTimer;
+            // The cue list is read on the UI thread, where it is changed.
+            m_timWatch.SynchronizingObject = form;
             m_timWatch.Interval =  ConfigManager.GetInstance().TimerTick; // 画面のフラッシュ
             m_timWatch.Start();
 
@@ -171,8 +173,7 @@ namespace MelbeTro
 
             foreach (QueItem item in QueSheetManager.GetInstance().QueItemList)
             {
-                // Runs on a thread-pool thread, not the UI thread; form updates therefore go
-                // through BeginInvoke.
+                // Runs on the UI thread through the timer's SynchronizingObject.
                 if (item.Reader == null || item.WavePlayer == null) continue;
 
                 // プロバイダがそれ自身で再生を終了しているかどうか
@@ -212,8 +213,8 @@ namespace MelbeTro
         static string FormatTimeSpan(TimeSpan ts)
         {
             // Minutes can exceed 59 and widen past two digits. The third field is milliseconds
-            // padded to only 2 digits: 1 min 5.25 s gives "01:05:250".
-            return string.Format("{0:D2}:{1:D2}:{2:D2}", (int)(ts.TotalMinutes), ts.Seconds, ts.Milliseconds);
+            // padded to 3 digits: 1 min 5.05 s gives "01:05:050".
+            return string.Format("{0:D2}:{1:D2}:{2:D3}", (int)(ts.TotalMinutes), ts.Seconds, ts.Milliseconds);
         }
 
         /// <summary>

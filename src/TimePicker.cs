@@ -114,6 +114,9 @@ namespace MelbeTro
 
 			lblMinutes.Paint += new PaintEventHandler(OnLabelMinutesPaint);
 			lblSeconds.Paint += new PaintEventHandler(OnLabelSecondsPaint);
+
+			// Value を設定しなくても各文字を表示できるようにする
+			ConvertTimeSpanToChars();
 		}
 
 		/// <summary>
@@ -146,8 +149,8 @@ namespace MelbeTro
 		/// </summary>
 		private void ConvertCharsToTimeSpan()
 		{
-			// Concatenating the two digit strings gives "05" from "0" and "5"; parsing fails only
-			// while a slot is still null before the first Value set.
+			// Concatenating the two digit strings gives "05" from "0" and "5"; the constructor
+			// fills every slot, so parsing does not fail.
 			int nMinutes = 0;
 			// メソッドが失敗した場合はnMinutesにゼロが代入されます。
 			if (int.TryParse(m_chValue[0] + m_chValue[1], out nMinutes) == false)
@@ -375,10 +378,11 @@ namespace MelbeTro
 			}
 
 			// A click on the dot selects no digit, so entry mode is left off and focus is not
-			// taken.
+			// taken; the highlight is repainted away.
 			if (this.m_nInputingPos == TsPos.Second_Dot)
 			{
 				this.m_bInputing = false;
+				this.Invalidate(true);
 				return;
 			}
 			else

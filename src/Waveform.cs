@@ -325,6 +325,7 @@ namespace MelbeTro
 
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
 
+            m_DrawBuffer.Dispose();
             m_DrawBuffer = new BackBuffer(this, 0);
         }
 
@@ -334,7 +335,8 @@ namespace MelbeTro
         public void FinalizeObjects()
         {
             // Dispose is called on the back buffer, then playback is stopped and the timer, player
-            // and readers are released; this also runs from the finalizer.
+            // and readers are released; the finalizer runs this only when the owner has not.
+            GC.SuppressFinalize(this);
             m_DrawBuffer.Dispose();
 
             Stop();
@@ -377,9 +379,14 @@ namespace MelbeTro
             if (this.item == null || m_Wave32 == null || m_Reader == null)
                 return;
 
-            // 再生中の場合は一旦停止を掛ける
+            // 再生中の場合は一旦停止を掛ける．前の再生と時限処理は開放する
             if (m_WavePlayer != null)
+            {
                 m_WavePlayer.Stop();
+                m_WavePlayer.Dispose();
+            }
+            if (m_timWatch != null)
+                m_timWatch.Dispose();
 
             // 同期イベントを起動前に立ち上げる．
             m_timWatch = new System.Timers.Timer();
@@ -399,8 +406,7 @@ namespace MelbeTro
             if (CursorTo != -1)
                 m_OffsetProvider.Take = TimeSpan.FromMilliseconds(Math.Abs(CursorTo - CursorFrom));
     
-            // A new WaveOut is created on every Play call; the previous player is only stopped
-            // here.
+            // A new WaveOut is created on every Play call; the previous one was released above.
             m_WavePlayer = new NAudio.Wave.WaveOut();
             m_WavePlayer.Init(m_OffsetProvider);
             m_WavePlayer.PlaybackStopped += new EventHandler<StoppedEventArgs>(OnPlaybackStopped);
@@ -843,8 +849,12 @@ namespace MelbeTro
         /// <returns>成功時は：true 失敗時は：false</returns>
         private bool LoadAudioFile(string strFileName)
         {
-            // 読み込みの設定．
-            m_Reader = new NAudio.Wave.AudioFileReader(m_Item.FileName);
+            // 読み込みの設定．前のファイルの読み込みは開放する
+            if (m_Wave32 != null)
+                m_Wave32.Dispose();
+            if (m_Reader != null)
+                m_Reader.Dispose();
+            m_Reader = new NAudio.Wave.AudioFileReader(m_Item.FullFileName);
             if (m_Reader == null)
                 return false;
             m_Wave32 = new NAudio.Wave.WaveChannel32(m_Reader);
@@ -1020,14 +1030,14 @@ namespace MelbeTro
                     if (m_bIsStereo)
                     {
                         // ステレオ時の縦位置を計算する
-                        nNowPosMax = (int)(Max / DI.ValuePerPixelStereo) + DI.XAxisTop;
-                        nNowPosMin = (int)(Min / DI.ValuePerPixelStereo) + DI.XAxisTop;
+                        nNowPosMax = DI.XAxisTop - (int)(Max / DI.ValuePerPixelStereo);
+                        nNowPosMin = DI.XAxisTop - (int)(Min / DI.ValuePerPixelStereo);
                     }
                     else
                     {
                         // モノラル時の縦位置を計算する
-                        nNowPosMax = (int)(Max / DI.ValuePerPixelMono) + DI.XAxisTopMono;
-                        nNowPosMin = (int)(Min / DI.ValuePerPixelMono) + DI.XAxisTopMono;
+                        nNowPosMax = DI.XAxisTopMono - (int)(Max / DI.ValuePerPixelMono);
+                        nNowPosMin = DI.XAxisTopMono - (int)(Min / DI.ValuePerPixelMono);
                     }
 
                     // Each column adds two points, min then max, so DrawLines draws a vertical

@@ -175,12 +175,25 @@ namespace MelbeTro
 
                 // Every refresh rebuilds the grid from scratch in start-time order, so a row index
                 // identifies a cue only until the next refresh; the hidden colQueID cell carries
-                // the cue identity.
+                // the cue identity. The cell images of the previous refresh are released with
+                // their rows.
+                List<Image> lstOldImages = new List<Image>();
+                foreach (DataGridViewRow oldRow in dgvActiveQue.Rows)
+                {
+                    lstOldImages.Add(oldRow.Cells[dgvActiveQue.Columns["colPlayStatus"].Index].Value as Image);
+                }
                 dgvActiveQue.Rows.Clear();
+                foreach (Image oldImage in lstOldImages)
+                {
+                    if (oldImage != null) oldImage.Dispose();
+                }
                 TimeSpan tsInQueMax = new TimeSpan(0);
                 int iRow = 0;
                 foreach (QueItem item in list)
                 {
+                    // Rows returned by Rows.Add are indices into m_ButtonState, which holds
+                    // MAX_QUES entries; the loop ends before a row past that bound is added.
+                    if (MAX_QUES <= dgvActiveQue.Rows.Count) break;
                     // iRow is reset for each cue, so a stopped cue leaves it at 0; the Stopped
                     // case must not touch a cell, or it would overwrite the first row.
                     iRow = 0;
@@ -226,9 +239,6 @@ namespace MelbeTro
                             tsInQueMax = tsInQue;
                         }
                     }
-                    // Rows returned by Rows.Add are indices into m_ButtonState, which holds
-                    // MAX_QUES entries; the loop ends once an index reaches that bound.
-                    if (MAX_QUES <= iRow) break;
                 }
 
                 lblSoundInQue.Text = this.dgvActiveQue.Rows.Count.ToString();
@@ -463,10 +473,12 @@ namespace MelbeTro
             graphics.FillRectangle(Brushes.MediumSeaGreen, new Rectangle(0, 0, iProg, row.Height));
             graphics.FillRectangle(Brushes.DimGray, new Rectangle(iProg, 0, column.Width, row.Height));
 
-            graphics.DrawLine(new Pen(colorProg, 3), iProg, 0, iProg, row.Height);
+            using (Pen penProg = new Pen(colorProg, 3))
+                graphics.DrawLine(penProg, iProg, 0, iProg, row.Height);
 
             Pen pen = new Pen(Color.Black, 2);
             graphics.DrawRectangle(pen, new Rectangle(0, 0, column.Width - 1, row.Height - 1));
+            pen.Dispose();
 
             StringFormat format = new StringFormat();
             format.FormatFlags = StringFormatFlags.NoWrap;

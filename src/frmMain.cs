@@ -507,7 +507,13 @@ namespace MelbeTro
                         break;
                 }
             }
+            // The previous progress image is released once the new one is in the cell.
+            Image oldProgress = dgvQueSheet["colProgress", rowIndex].Value as Image;
             dgvQueSheet["colProgress", rowIndex].Value = CreatePlayingBitmap(item);
+            if (oldProgress != null)
+            {
+                oldProgress.Dispose();
+            }
         }
 
         /// <summary>
@@ -551,6 +557,7 @@ namespace MelbeTro
             }
             Pen pen = new Pen(Color.Black, 2f);
             graphics.DrawRectangle(pen, new Rectangle(0, 0, column.Width - 1, row.Height - 1));
+            pen.Dispose();
             graphics.Dispose();
             return bitmap;
         }
@@ -843,6 +850,11 @@ namespace MelbeTro
                 // one of them has the focus.
                 this.BeginInvoke(new Action(() =>
                 {
+                    // A row can be current again by now, as after 削除.
+                    if (dgvQueSheet.CurrentCell != null)
+                    {
+                        return;
+                    }
                     dgvQueSheet.Focus();
                     m_TabMan.ChangeAllTabPageVisible(false);
                 }));
@@ -2153,7 +2165,7 @@ namespace MelbeTro
             {
                 string toolFileName = ConfigManager.GetInstance().WaveformToolFileName;
                 // The path is quoted so file names with spaces reach the tool as one argument.
-                Process.Start(toolFileName, "\"" + m_SelectedQueItem.FileName + "\"");
+                Process.Start(toolFileName, "\"" + m_SelectedQueItem.FullFileName + "\"");
             }
         }
 

@@ -85,6 +85,17 @@ namespace MelbeTro.Tests
                 QueItem item = form.m_SelectedQueItem;
                 Assert.DoesNotContain("%20", item.FileName);
                 Assert.True(item.IsAudioLoaded);
+                // A name stored relative to the program's folder is found from another working
+                // directory.
+                string strRelative = Path.Combine("sounds", "my song.wav");
+                Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sounds"));
+                File.Copy(strWave, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, strRelative), true);
+                item.FileName = strRelative;
+                string strWorking = Directory.GetCurrentDirectory();
+                Directory.SetCurrentDirectory(Path.GetTempPath());
+                bool bLoaded = item.CheckAudioFile();
+                Directory.SetCurrentDirectory(strWorking);
+                Assert.True(bLoaded);
                 Assert.Equal(TimeSpan.FromSeconds(2), Ui.Field<TimePicker>(form, "tpkLength").Value);
             });
         }
@@ -113,6 +124,8 @@ namespace MelbeTro.Tests
                 item.IsLoop = true;
                 form.RestoreMasterVolume(0.25f);
                 Assert.True(form.SaveQueSheetFile(strSheet));
+                // A sheet whose unset pads carry no PadID.
+                File.WriteAllText(strSheet, File.ReadAllText(strSheet).Replace("<PadID>-1</PadID>", ""));
 
                 form.RestoreMasterVolume(1f);
                 Ui.Field<TextBox>(form, "txtTitle").Focus();

@@ -116,6 +116,14 @@ namespace MelbeTro.Tests
             });
             Assert.True(Ui.WaitFor(() => Ui.Field<Label>(preview, "lblPlayTime").Text.CompareTo("再生 00:00.700") > 0));
             Assert.True(Ui.WaitFor(() => Ui.Field<Button>(preview, "cmdPlay").Enabled, 4000));
+            // Played again, the first preview's timer stops.
+            System.Timers.Timer timer = null;
+            Ui.Run(() =>
+            {
+                timer = Ui.Field<System.Timers.Timer>(preview.GetWaveFormControl(), "m_timWatch");
+                Ui.Field<Button>(preview, "cmdPlay").PerformClick();
+            });
+            Assert.False(timer.Enabled);
             Ui.Run(() => preview.Close());
 
             int nFrom = 0;

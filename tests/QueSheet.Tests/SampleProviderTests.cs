@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using NAudio.Wave;
 using NAudio.Wave.SampleProviders;
 using Xunit;
@@ -97,6 +98,20 @@ namespace MelbeTro.Tests
             Assert.Equal(new float[] { 0, 0, 0, 11, 12, 13, 14, 15 }, new ArraySegment<float>(buffer, 0, 8));
             Assert.False(offset.IsSkipping);
             Assert.Equal(0, offset.Read(buffer, 0, 20));
+        }
+
+        [Fact]
+        public void LoopRewindsAtTheEndOnlyWhileLoopingIsOn()
+        {
+            WaveStream stream = new RawSourceWaveStream(new MemoryStream(new byte[40]), WaveFormat.CreateIeeeFloatWaveFormat(1000, 1));
+            LoopSampleProvider loop = new LoopSampleProvider(stream.ToSampleProvider(), stream);
+            float[] buffer = new float[8];
+            Assert.Equal(8, loop.Read(buffer, 0, 8));
+            Assert.Equal(2, loop.Read(buffer, 0, 8));
+            Assert.Equal(8, loop.Read(buffer, 0, 8));
+            loop.EnableLooping = false;
+            Assert.Equal(2, loop.Read(buffer, 0, 8));
+            Assert.Equal(0, loop.Read(buffer, 0, 8));
         }
 
         [Fact]
