@@ -32,10 +32,10 @@ namespace MelbeTro
 			public Rectangle ValueRect;
 			public float MeterOneSize;
 			/// <summary>
-			/// Pixels per pan unit, even though the name says otherwise. The track spans 200 units
+			/// Pixels per pan unit. The track spans 200 units
 			/// from -100 to 100, so a 182-px control gives (182-16)/200 = 0.83 px per unit.
 			/// </summary>
-			public float ValuePerPixel;
+			public float PixelPerValue;
 			public int ThumbTopPos;
 			public Rectangle rctThumb;
 		}
@@ -120,10 +120,10 @@ namespace MelbeTro
 			// Inverse of CalcThumbPos, which subtracts 5 from the thumb's left edge. Adding 5 back
 			// recovers the track offset before dividing by pixels per unit. With 0.83 px per unit,
 			// a thumb left at 8-5+83 = 86 gives (86-8+5)/0.83 = 100, which is a pan of 0.
-			float fNum = (nPosX - DI.SliderLeftPos.X + 5) / DI.ValuePerPixel;
+			float fUnitsFromLeft = (nPosX - DI.SliderLeftPos.X + DrawInfo.THUMB_LEFT_TO_CENTER_LINE) / DI.PixelPerValue;
 			// This goes through the property, so the result is clamped, ValueChanged is raised and
 			// the thumb is snapped back to the rounded position.
-			PanValue = fNum - 100f;
+			PanValue = fUnitsFromLeft - 100f;
 		}
 		#endregion
 
@@ -157,13 +157,13 @@ namespace MelbeTro
 			DI.SliderRightPos.Y = DI.SliderLeftPos.Y;
 
 			DI.MeterOneSize = ((float)this.Width - (DrawInfo.MARGIN_H * 2f)) / (DrawInfo.METER_COUNT - 1f);
-			DI.ValuePerPixel = ((float)this.Width - (DrawInfo.MARGIN_H * 2f)) / 200f;
+			DI.PixelPerValue = ((float)this.Width - (DrawInfo.MARGIN_H * 2f)) / 200f;
 			// Centres the thumb image vertically on the track line. The value is floored at 0 so a
 			// tall image is not placed above the control.
 			DI.ThumbTopPos = DI.SliderLeftPos.Y - (bmpFaderH.Height / 2);
 			if (DI.ThumbTopPos < 0) DI.ThumbTopPos = 0;
 
-			// Resize must run before the first meaningful CalcThumbPos. Until then ValuePerPixel
+			// Resize must run before the first meaningful CalcThumbPos. Until then PixelPerValue
 			// is 0 and every pan value maps to the same x.
 			CalcThumbPos();
 		}
@@ -173,7 +173,7 @@ namespace MelbeTro
 		private void CalcThumbPos()
 		{
 			// Example: pan 0 at 0.83 px per unit gives 8 + round(83) - 5 = 86.
-			int nLeft = DI.SliderLeftPos.X + (int)Math.Round((m_fPanValue + 100) * DI.ValuePerPixel) - 5;
+			int nLeft = DI.SliderLeftPos.X + (int)Math.Round((m_fPanValue + 100) * DI.PixelPerValue) - DrawInfo.THUMB_LEFT_TO_CENTER_LINE;
 
 			DI.rctThumb = new Rectangle(nLeft, DI.ThumbTopPos, bmpFaderH.Width, bmpFaderH.Height);
 		}

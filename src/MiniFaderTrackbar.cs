@@ -98,7 +98,7 @@ namespace MelbeTro
 				// The 0.01 tolerance lets values just below -60 through unchanged. Anything lower
 				// is clamped to -60, which the display shows as -∞.
 				if (m_fDecibel < MIN_DB_VALUE - 0.01f) m_fDecibel = MIN_DB_VALUE;
-				if (MAX_DB_VALUE + 8 < m_fDecibel) m_fDecibel = (float)MAX_DB_VALUE + 8;
+				if (MAX_DB_VALUE + 8 < m_fDecibel) m_fDecibel = MAX_DB_VALUE + 8;
 
 				// DecibelからVolumeに値を反映
 				m_fVolume = Utility.ConvetdbToRatio(m_fDecibel);
@@ -128,7 +128,7 @@ namespace MelbeTro
 				m_fDecibel = Utility.ConvetRatioTodb(m_fVolume);
 
 				if (m_fDecibel < MIN_DB_VALUE - 0.01f) m_fDecibel = MIN_DB_VALUE;
-				if (MAX_DB_VALUE + 8 < m_fDecibel) m_fDecibel = (float)MAX_DB_VALUE + 8;
+				if (MAX_DB_VALUE + 8 < m_fDecibel) m_fDecibel = MAX_DB_VALUE + 8;
 
 				// Volumeを変更した時に通知するイベント
 				if (ValueChanged != null) ValueChanged(this, new EventArgs());
@@ -169,13 +169,11 @@ namespace MelbeTro
 
 			// dB per pixel. This divides by zero if the control is too short for the top and
 			// bottom lines to differ.
-			float fValue = 84.0f / (DI.MeterMinLeftPos.Y - DI.MeterMaxLeftPos.Y);
+			float fDbPerPixel = 84.0f / (DI.MeterMinLeftPos.Y - DI.MeterMaxLeftPos.Y);
 
 			// Measured downward from +24. Example: 1.18 px per dB and nDiff 28 give about 24 -
-			// 23.7 = 0.3 dB.
-			float fRslt = fValue * nDiff * -1 + 24;
-
-			Decivel = fRslt;
+			// 23.76 = 0.24 dB.
+			Decivel = fDbPerPixel * nDiff * -1 + 24;
 		}
 		#endregion
 
@@ -380,7 +378,7 @@ namespace MelbeTro
 			string str;
 			// The whole -60 region is displayed as -∞, which includes anything that rounds to -60
 			// such as -59.6.
-			if (Math.Round(m_fDecibel) == -60) str = String.Format("-∞ db");
+			if (Math.Round(m_fDecibel) == -60) str = "-∞ db";
 			else str = String.Format("{0:f1} db", Math.Round(m_fDecibel, 1));
 
 			// 周りの四角
