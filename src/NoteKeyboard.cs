@@ -124,7 +124,7 @@ namespace MelbeTro
 		/// </summary>
 		protected void DrawKeyboardToBackBuffer()
 		{
-			/// バックバッファのクリア
+			// バックバッファのクリア
 			this.m_DrawBuffer.Graphics.FillRectangle(SystemBrushes.ControlDarkDark,
 				new Rectangle(0, 0, BACK_BUFFER_SIZE.Width, BACK_BUFFER_SIZE.Height));
 
@@ -275,18 +275,18 @@ namespace MelbeTro
 		/// </summary>
 		protected void DrawKey(Graphics g, Keys key, KeyboardLine line)
 		{
-			string play_needle = "";
-			string need_track = "";
+			string trigger_text = "";
+			string que_no_text = "";
 
-			/// 描画に必要なものを確認して
+			// 描画に必要なものを確認して
 			Point pos = GetKeyDrawPoint(key, line);
 
-			/// 押せるキーかどうかの処理
+			// 押せるキーかどうかの処理
 			System.Drawing.SolidBrush b;
 			if (KeyboardHook.IsEnableKey(key))
 			{
-				var que_needles = QueSheetManager.GetInstance().GetItemsFromKey(key);
-				if (que_needles == null || que_needles.Count == 0)
+				var que_items = QueSheetManager.GetInstance().GetItemsFromKey(key);
+				if (que_items == null || que_items.Count == 0)
 				{
 					b = new SolidBrush(COLOR_BUTTON_FACE);
 				}
@@ -295,25 +295,25 @@ namespace MelbeTro
 					b = new SolidBrush(COLOR_BUTTON_ACTIVE);
 					// Each cue adds its own trigger tags, so tags repeat when cues share an
 					// action. Two cues that both start on this key give "SS SS ".
-					for (int i = 0; i < que_needles.Count; i++)
+					for (int i = 0; i < que_items.Count; i++)
 					{
-						var tri = que_needles[i].GetTriggerTypeFromKey(key);
+						var triggers = que_items[i].GetTriggerTypeFromKey(key);
 
-						foreach (var entry in tri)
+						foreach (var entry in triggers)
 						{
 							switch(entry)
 							{
 								case TriggerType.Start:
-									play_needle += "SS ";
+									trigger_text += "SS ";
 									break;
 								case TriggerType.Pause:
-									play_needle += "PS ";
+									trigger_text += "PS ";
 									break;
 								case TriggerType.FadeIn:
-									play_needle += "FI ";
+									trigger_text += "FI ";
 									break;
 								case TriggerType.FadeOut:
-									play_needle += "FO ";
+									trigger_text += "FO ";
 									break;
 								default:
 									break;
@@ -322,14 +322,13 @@ namespace MelbeTro
 
 						// Cue numbers are joined with a trailing comma, which is trimmed below.
 						// QueNo 3 and 7 give "3,7," and then "No: 3,7".
-						need_track += que_needles[i].QueNo + ",";
+						que_no_text += que_items[i].QueNo + ",";
 					}
 
-					// This check skips the Substring when there are no cues. A key with no cues
-					// keeps an empty line rather than "No: ".
-					if (0 < need_track.Length)
+					// Drops the trailing comma.
+					if (0 < que_no_text.Length)
 					{
-						need_track = $"No: {need_track.Substring(0, need_track.Length - 1)}";
+						que_no_text = $"No: {que_no_text.Substring(0, que_no_text.Length - 1)}";
 					}
 				}
 			}
@@ -338,7 +337,7 @@ namespace MelbeTro
 				b = new SolidBrush(COLOR_DISABLE_BUTTON_FACE);
 			}
 
-			/// 描画
+			// 描画
 			{
 				Size size;
 				Rectangle rect;
@@ -432,19 +431,19 @@ namespace MelbeTro
 				// The info text sits under the key label: trigger tags 12px below the key top and
 				// cue numbers 24px below. Both are centred and never wrap, so long lists are
 				// clipped at the key edges.
-				var font2 = new Font(FONT_NAME, INFO_FONT_SIZE, FontStyle.Bold, GraphicsUnit.Point);
+				var info_font = new Font(FONT_NAME, INFO_FONT_SIZE, FontStyle.Bold, GraphicsUnit.Point);
 				var str_fmt = new StringFormat();
 				str_fmt.Alignment = StringAlignment.Center;
 				str_fmt.LineAlignment = StringAlignment.Near;
 				str_fmt.FormatFlags = StringFormatFlags.NoWrap;
 				rect.Offset(0, 12);
-				g.DrawString(play_needle, font2, Brushes.Yellow, rect, str_fmt);
+				g.DrawString(trigger_text, info_font, Brushes.Yellow, rect, str_fmt);
 				rect.Offset(0, 12);
-				g.DrawString(need_track, font2, Brushes.White, rect, str_fmt);
+				g.DrawString(que_no_text, info_font, Brushes.White, rect, str_fmt);
 
 				b.Dispose();
 				str_fmt.Dispose();
-				font2.Dispose();
+				info_font.Dispose();
 			}
 		}
 
@@ -455,9 +454,6 @@ namespace MelbeTro
 		/// </summary>
 		private void DrawText(Graphics g, Rectangle rect, string keystr, StringAlignment alignment)
 		{
-			var white = Brushes.White;
-			var green = Brushes.Lime;
-
 			Font font = new Font(FONT_NAME, KEY_FONT_SIZE, FontStyle.Bold, GraphicsUnit.Point);
 
 			// The left edge is moved in by MARGIN and the width is reduced by the same amount, so
@@ -654,7 +650,7 @@ namespace MelbeTro
 					return new Point(base_x + (KEY_SIZE_FUNCTION.Width + 2) * 8, base_y);
 				case Keys.F9:
 					// F9 to F12 add line12_offset, which is always 0 on Line1, so they line up
-					// with F1 to F8. F12 lands at x 749 (16 + 61*12).
+					// with F1 to F8. F12 lands at x 748 (16 + 61*12).
 					return new Point(base_x + line12_offset + (KEY_SIZE_FUNCTION.Width + 2) * 9, base_y);
 				case Keys.F10:
 					return new Point(base_x + line12_offset + (KEY_SIZE_FUNCTION.Width + 2) * 10, base_y);
@@ -666,9 +662,7 @@ namespace MelbeTro
 					{
 						// Pause starts after 13 function-key steps, at x 809. Insert and Delete
 						// then step by the normal 66px, to 875 and 941.
-						int x = base_x + (KEY_SIZE_FUNCTION.Width + 2) * 13;
-						int width = KEY_SIZE.Width;
-						return new Point(x, base_y);
+						return new Point(base_x + (KEY_SIZE_FUNCTION.Width + 2) * 13, base_y);
 					}
 					
 				case Keys.Insert:
@@ -795,7 +789,7 @@ namespace MelbeTro
 					return new Point(base_x + L_SHIFT_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 11 + UP_KEY_WIDTH + 2, base_y);
 
 				case Keys.ProcessKey:
-					return new Point(base_x + 0, base_y);
+					return new Point(base_x, base_y);
 				case Keys.LControlKey:
 					return new Point(base_x + line12_offset + (KEY_SIZE.Width + 2) * 1, base_y);
 				case Keys.LWin:
@@ -805,8 +799,8 @@ namespace MelbeTro
 				case Keys.IMENonconvert:	// 無変換キー
 					return new Point(base_x + line12_offset + (KEY_SIZE.Width + 2) * 4, base_y);
 				case Keys.Space:
-					// Space starts at x 339 (16 + 66*4 + 56 + 2) and is 226px wide. That puts the
-					// Convert key at x 567.
+					// Space starts at x 338 (16 + 66*4 + 56 + 2) and is 226px wide. That puts the
+					// Convert key at x 566.
 					return new Point(base_x + line12_offset + (KEY_SIZE.Width + 2) * 4 + IME_KEY_WIDTH + 2, base_y);
 				case Keys.IMEConvert:	// 変換キー
 					return new Point(base_x + line12_offset + (KEY_SIZE.Width + 2) * 4 + IME_KEY_WIDTH + 2 + SPACE_KEY_WIDTH + 2, base_y);
@@ -841,16 +835,16 @@ namespace MelbeTro
 			// back into the buffer's layout first.
 			pos = new Point(pos.X * this.BACK_BUFFER_SIZE.Width / this.Width, pos.Y * this.BACK_BUFFER_SIZE.Height / this.Height);
 
-			int base_x = 20;
-			int base_y = 16;
+			int base_x = 16;
+			int base_y = 20;
 
 			// インデックス取得
-			if (pos.Y < base_x)
+			if (pos.Y < base_y)
 			{
 				return Keys.Escape;
 			}
 
-			if (pos.X < base_y)
+			if (pos.X < base_x)
 			{
 				return Keys.Escape;
 			}
@@ -858,288 +852,288 @@ namespace MelbeTro
 			int line12_offset = 1;
 			// Row 1 covers y below 56 (20 + 36). Columns are 61px wide from x 16, so x below 77
 			// maps to Escape and x from 77 to 137 maps to F1.
-			if (pos.Y < base_x + KEY_SIZE_FUNCTION.Height)
+			if (pos.Y < base_y + KEY_SIZE_FUNCTION.Height)
 			{
-				if (pos.X < base_y + (KEY_SIZE_FUNCTION.Width + 2))
+				if (pos.X < base_x + (KEY_SIZE_FUNCTION.Width + 2))
 				{
 					return Keys.Escape;
 				}
 
-				if (pos.X < base_y + (KEY_SIZE_FUNCTION.Width + 2) * 2)
+				if (pos.X < base_x + (KEY_SIZE_FUNCTION.Width + 2) * 2)
 				{
 					return Keys.F1;
 				}
-				if (pos.X < base_y + (KEY_SIZE_FUNCTION.Width + 2) * 3)
+				if (pos.X < base_x + (KEY_SIZE_FUNCTION.Width + 2) * 3)
 				{
 					return Keys.F2;
 				}
 
-				if (pos.X < base_y + (KEY_SIZE_FUNCTION.Width + 2) * 4)
+				if (pos.X < base_x + (KEY_SIZE_FUNCTION.Width + 2) * 4)
 				{
 					return Keys.F3;
 				}
 
-				if (pos.X < base_y + (KEY_SIZE_FUNCTION.Width + 2) * 5)
+				if (pos.X < base_x + (KEY_SIZE_FUNCTION.Width + 2) * 5)
 				{
 					return Keys.F4;
 				}
 
-				if (pos.X < base_y + (KEY_SIZE_FUNCTION.Width + 2) * 6)
+				if (pos.X < base_x + (KEY_SIZE_FUNCTION.Width + 2) * 6)
 				{
 					return Keys.F5;
 				}
 
-				if (pos.X < base_y + (KEY_SIZE_FUNCTION.Width + 2) * 7)
+				if (pos.X < base_x + (KEY_SIZE_FUNCTION.Width + 2) * 7)
 				{
 					return Keys.F6;
 				}
 
-				if (pos.X < base_y + (KEY_SIZE_FUNCTION.Width + 2) * 8)
+				if (pos.X < base_x + (KEY_SIZE_FUNCTION.Width + 2) * 8)
 				{
 					return Keys.F7;
 				}
 
-				if (pos.X < base_y + (KEY_SIZE_FUNCTION.Width + 2) * 9)
+				if (pos.X < base_x + (KEY_SIZE_FUNCTION.Width + 2) * 9)
 				{
 					return Keys.F8;
 				}
 
-				if (pos.X < base_y + (KEY_SIZE_FUNCTION.Width + 2) * 10)
+				if (pos.X < base_x + (KEY_SIZE_FUNCTION.Width + 2) * 10)
 				{
 					return Keys.F9;
 				}
 
-				if (pos.X < base_y + (KEY_SIZE_FUNCTION.Width + 2) * 11)
+				if (pos.X < base_x + (KEY_SIZE_FUNCTION.Width + 2) * 11)
 				{
 					return Keys.F10;
 				}
 
-				if (pos.X < base_y + (KEY_SIZE_FUNCTION.Width + 2) * 12)
+				if (pos.X < base_x + (KEY_SIZE_FUNCTION.Width + 2) * 12)
 				{
 					return Keys.F11;
 				}
 
-				if (pos.X < base_y + (KEY_SIZE_FUNCTION.Width + 2) * 13)
+				if (pos.X < base_x + (KEY_SIZE_FUNCTION.Width + 2) * 13)
 				{
 					return Keys.F12;
 				}
 			}
 			else if (pos.Y < 58 + KEY_SIZE.Height)
 			{
-				if (pos.X < base_y + line12_offset + (KEY_SIZE.Width + 2))
+				if (pos.X < base_x + line12_offset + (KEY_SIZE.Width + 2))
 				{
 					return Keys.Escape;
 				}
 
-				if (pos.X < base_y + line12_offset + (KEY_SIZE.Width + 2) * 2)
+				if (pos.X < base_x + line12_offset + (KEY_SIZE.Width + 2) * 2)
 				{
 					return Keys.D1;
 				}
 
-				if (pos.X < base_y + line12_offset + (KEY_SIZE.Width + 2) * 3)
+				if (pos.X < base_x + line12_offset + (KEY_SIZE.Width + 2) * 3)
 				{
 					return Keys.D2;
 				}
 
-				if (pos.X < base_y + line12_offset + (KEY_SIZE.Width + 2) * 4)
+				if (pos.X < base_x + line12_offset + (KEY_SIZE.Width + 2) * 4)
 				{
 					return Keys.D3;
 				}
 
-				if (pos.X < base_y + line12_offset + (KEY_SIZE.Width + 2) * 5)
+				if (pos.X < base_x + line12_offset + (KEY_SIZE.Width + 2) * 5)
 				{
 					return Keys.D4;
 				}
 
-				if (pos.X < base_y + line12_offset + (KEY_SIZE.Width + 2) * 6)
+				if (pos.X < base_x + line12_offset + (KEY_SIZE.Width + 2) * 6)
 				{
 					return Keys.D5;
 				}
 
-				if (pos.X < base_y + line12_offset + (KEY_SIZE.Width + 2) * 7)
+				if (pos.X < base_x + line12_offset + (KEY_SIZE.Width + 2) * 7)
 				{
 					return Keys.D6;
 				}
 
-				if (pos.X < base_y + line12_offset + (KEY_SIZE.Width + 2) * 8)
+				if (pos.X < base_x + line12_offset + (KEY_SIZE.Width + 2) * 8)
 				{
 					return Keys.D7;
 				}
 
-				if (pos.X < base_y + line12_offset + (KEY_SIZE.Width + 2) * 9)
+				if (pos.X < base_x + line12_offset + (KEY_SIZE.Width + 2) * 9)
 				{
 					return Keys.D8;
 				}
 
-				if (pos.X < base_y + line12_offset + (KEY_SIZE.Width + 2) * 10)
+				if (pos.X < base_x + line12_offset + (KEY_SIZE.Width + 2) * 10)
 				{
 					return Keys.D9;
 				}
 
-				if (pos.X < base_y + line12_offset + (KEY_SIZE.Width + 2) * 11)
+				if (pos.X < base_x + line12_offset + (KEY_SIZE.Width + 2) * 11)
 				{
 					return Keys.D0;
 				}
 			}
 			else if (pos.Y < 58 + (KEY_SIZE.Height + 2) * 2)
 			{
-				if (pos.X < base_y + TAB_KEY_WIDTH + 2)
+				if (pos.X < base_x + TAB_KEY_WIDTH + 2)
 				{
 					return Keys.Escape;
 				}
 
-				if (pos.X < base_y + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2))
+				if (pos.X < base_x + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2))
 				{
 					return Keys.Q;
 				}
 
-				if (pos.X < base_y + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 2)
+				if (pos.X < base_x + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 2)
 				{
 					return Keys.W;
 				}
 
-				if (pos.X < base_y + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 3)
+				if (pos.X < base_x + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 3)
 				{
 					return Keys.E;
 				}
 
-				if (pos.X < base_y + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 4)
+				if (pos.X < base_x + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 4)
 				{
 					return Keys.R;
 				}
 
-				if (pos.X < base_y + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 5)
+				if (pos.X < base_x + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 5)
 				{
 					return Keys.T;
 				}
 
-				if (pos.X < base_y + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 6)
+				if (pos.X < base_x + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 6)
 				{
 					return Keys.Y;
 				}
 
-				if (pos.X < base_y + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 7)
+				if (pos.X < base_x + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 7)
 				{
 					return Keys.U;
 				}
 
-				if (pos.X < base_y + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 8)
+				if (pos.X < base_x + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 8)
 				{
 					return Keys.I;
 				}
 
-				if (pos.X < base_y + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 9)
+				if (pos.X < base_x + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 9)
 				{
 					return Keys.O;
 				}
 
-				if (pos.X < base_y + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 10)
+				if (pos.X < base_x + TAB_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 10)
 				{
 					return Keys.P;
 				}
 			}
 			else if (pos.Y < 58 + (KEY_SIZE.Height + 2) * 3)
 			{
-				if (pos.X < base_y + CAPS_KEY_WIDTH + 2)
+				if (pos.X < base_x + CAPS_KEY_WIDTH + 2)
 				{
 					return Keys.Escape;
 				}
 
-				if (pos.X < base_y + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 1)
+				if (pos.X < base_x + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 1)
 				{
 					return Keys.A;
 				}
 
-				if (pos.X < base_y + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 2)
+				if (pos.X < base_x + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 2)
 				{
 					return Keys.S;
 				}
 
-				if (pos.X < base_y + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 3)
+				if (pos.X < base_x + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 3)
 				{
 					return Keys.D;
 				}
 
-				if (pos.X < base_y + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 4)
+				if (pos.X < base_x + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 4)
 				{
 					return Keys.F;
 				}
 
-				if (pos.X < base_y + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 5)
+				if (pos.X < base_x + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 5)
 				{
 					return Keys.G;
 				}
 
-				if (pos.X < base_y + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 6)
+				if (pos.X < base_x + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 6)
 				{
 					return Keys.H;
 				}
 
-				if (pos.X < base_y + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 7)
+				if (pos.X < base_x + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 7)
 				{
 					return Keys.J;
 				}
 
-				if (pos.X < base_y + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 8)
+				if (pos.X < base_x + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 8)
 				{
 					return Keys.K;
 				}
 
-				if (pos.X < base_y + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 9)
+				if (pos.X < base_x + CAPS_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 9)
 				{
 					return Keys.L;
 				}
 			}
 			else if (pos.Y < 58 + (KEY_SIZE.Height + 2) * 4)
 			{
-				if (pos.X < base_y + L_SHIFT_KEY_WIDTH + 2)
+				if (pos.X < base_x + L_SHIFT_KEY_WIDTH + 2)
 				{
 					return Keys.Escape;
 				}
 
-				if (pos.X < base_y + L_SHIFT_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 1)
+				if (pos.X < base_x + L_SHIFT_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 1)
 				{
 					return Keys.Z;
 				}
 
-				if (pos.X < base_y + L_SHIFT_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 2)
+				if (pos.X < base_x + L_SHIFT_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 2)
 				{
 					return Keys.X;
 				}
 
-				if (pos.X < base_y + L_SHIFT_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 3)
+				if (pos.X < base_x + L_SHIFT_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 3)
 				{
 					return Keys.C;
 				}
 
-				if (pos.X < base_y + L_SHIFT_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 4)
+				if (pos.X < base_x + L_SHIFT_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 4)
 				{
 					return Keys.V;
 				}
 
-				if (pos.X < base_y + L_SHIFT_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 5)
+				if (pos.X < base_x + L_SHIFT_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 5)
 				{
 					return Keys.B;
 				}
 
-				if (pos.X < base_y + L_SHIFT_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 6)
+				if (pos.X < base_x + L_SHIFT_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 6)
 				{
 					return Keys.N;
 				}
 
-				if (pos.X < base_y + L_SHIFT_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 7)
+				if (pos.X < base_x + L_SHIFT_KEY_WIDTH + 2 + (KEY_SIZE.Width + 2) * 7)
 				{
 					return Keys.M;
 				}
 			}
 			else if (pos.Y < 58 + (KEY_SIZE.Height + 2) * 5)
 			{
-				if (pos.X < base_y + line12_offset + (KEY_SIZE.Width + 2) * 4 + IME_KEY_WIDTH + 2)
+				if (pos.X < base_x + line12_offset + (KEY_SIZE.Width + 2) * 4 + IME_KEY_WIDTH + 2)
 				{
 					return Keys.Escape;
 				}
 
-				if (pos.X < base_y + line12_offset + (KEY_SIZE.Width + 2) * 4 + IME_KEY_WIDTH + 2 + SPACE_KEY_WIDTH + 2)
+				if (pos.X < base_x + line12_offset + (KEY_SIZE.Width + 2) * 4 + IME_KEY_WIDTH + 2 + SPACE_KEY_WIDTH + 2)
 				{
 					return Keys.Space;
 				}

@@ -65,7 +65,7 @@ namespace MelbeTro
                 case WM_SIZING:
                     {
                         // ウインドウ矩形座標を取得(Win32)
-                        frmKeyboard.RECT rect = (frmKeyboard.RECT)System.Runtime.InteropServices.Marshal.PtrToStructure(m.LParam, typeof(frmKeyboard.RECT));
+                        RECT rect = (RECT)System.Runtime.InteropServices.Marshal.PtrToStructure(m.LParam, typeof(RECT));
 
                         // 現在のフォームサイズ
                         int show_width = rect.right - rect.left - (this.Size.Width - this.ClientSize.Width);
@@ -172,7 +172,7 @@ namespace MelbeTro
                 // position are kept.
                 if (formSize.Width != 0)
                 {
-                    if (Properties.Settings.Default.KeyboardFormSize.Height != 0)
+                    if (formSize.Height != 0)
                     {
                         this.Location = Properties.Settings.Default.KeyboardFormLocation;
                         this.Size = Properties.Settings.Default.KeyboardFormSize;
@@ -214,37 +214,37 @@ namespace MelbeTro
         private void noteKeyboard_MouseClick(object sender, MouseEventArgs e)
         {
             // Escape is used as the no-key result for a click that lands outside every key.
-            Keys keydown = noteKeyboard.GetKeyCodeFromMousePos(e.Location);
+            Keys key = noteKeyboard.GetKeyCodeFromMousePos(e.Location);
             lblQueInfo.Text = "";
-            if (keydown == Keys.Escape)
+            if (key == Keys.Escape)
             {
                 return;
             }
-            List<QueItem> queItemList = QueSheetManager.GetInstance().GetItemsFromKey(keydown);
+            List<QueItem> queItemList = QueSheetManager.GetInstance().GetItemsFromKey(key);
             if (queItemList == null || queItemList.Count == 0)
             {
                 return;
             }
             int dispCount = 0; // 表示するキー割当の数
-            string strDisp = "[" + NoteKeyboard.GetKeyString(keydown) + "]\t";
+            string strDisp = "[" + NoteKeyboard.GetKeyString(key) + "]\t";
             foreach (QueItem item in queItemList)
             {
                 dispCount++;
                 string strTrigger = "";
                 strDisp += "QueNo: " + item.QueNo;
-                if (keydown == item.StartTrigger.Key)
+                if (key == item.StartTrigger.Key)
                 {
                     strTrigger += "SS ";
                 }
-                if (keydown == item.PauseTrigger.Key)
+                if (key == item.PauseTrigger.Key)
                 {
                     strTrigger += "PS ";
                 }
-                if (keydown == item.FadeInTrigger.Key)
+                if (key == item.FadeInTrigger.Key)
                 {
                     strTrigger += "FI ";
                 }
-                if (keydown == item.FadeOutTrigger.Key)
+                if (key == item.FadeOutTrigger.Key)
                 {
                     strTrigger += "FO ";
                 }
