@@ -63,7 +63,7 @@ namespace MelbeTro
             public int YAxisLeft = 0;
             public int DispMilliSec = 0;        // 描画可能時間長
 
-            public int MilliSecPerPixel = 25;
+            public int MilliSecPerPixel = BASE_MILLISEC_PER_PIXEL;
 
             public float ValuePerPixelMono = 0.0f;
             public float ValuePerPixelStereo = 0.0f;
@@ -193,10 +193,10 @@ namespace MelbeTro
             set
             {
                 // 拡大率を25msecの１列分のミリ秒で判断する
-                int MaxDispSec = (int)(BASE_MILLISEC_PER_PIXEL * value);
+                int nMilliSecPerPixel = (int)(BASE_MILLISEC_PER_PIXEL * value);
 
                 // ０または大きさレベルMAXの場合は拡大率を更新しない
-                if (!(value <= 0) && MaxDispSec != 0 && !(128.0f < value))
+                if (!(value <= 0) && nMilliSecPerPixel != 0 && !(128.0f < value))
                     m_fMagRate = value;
 
                 // 描画するミリ秒単位 にMagRateを反映
@@ -216,8 +216,8 @@ namespace MelbeTro
                 {
                     // The back buffer holds the whole file at the current scale, one pixel per
                     // MilliSecPerPixel; a 60,000 ms file at 25 ms per pixel needs 2400 columns.
-                    int TotalSample = (int)this.item.Reader.TotalTime.TotalMilliseconds / DI.MilliSecPerPixel;
-                    m_DrawBuffer = new BackBuffer(this, TotalSample);
+                    int nBufferWidth = (int)this.item.Reader.TotalTime.TotalMilliseconds / DI.MilliSecPerPixel;
+                    m_DrawBuffer = new BackBuffer(this, nBufferWidth);
                 }
 
                 // 描画データを再計算
@@ -272,8 +272,7 @@ namespace MelbeTro
                     }
                     // The zoom is fitted to the file before MagRate is set, because the MagRate
                     // setter rebuilds the buffer and display points from that scale.
-                    float fRate = GetBestRate(m_Reader.TotalTime);
-                    MagRate = fRate;
+                    MagRate = GetBestRate(m_Reader.TotalTime);
 
                     switch (m_Mode)
                     {
@@ -484,12 +483,12 @@ namespace MelbeTro
         {
             float[] fRateList = new float[11]
             {
-                1f / 16,    // 1ピクセルに1.5625ミリ秒. 示1000ミリ秒を64分割
-                1f / 8,     // 1ピクセルに3.125ミリ秒.  1000ミリ秒を32分割
-                1f / 4,     // 1ピクセルに6.25ミリ秒.   1000ミリ秒を16分割
-                1f / 2,     // 1ピクセルに12.5ミリ秒.   1000ミリ秒を 8分割
-                1,          // 1ピクセルに25　ミリ秒.   1000ミリ秒を 4分割
-                2,          // 1ピクセルに50　ミリ秒.   1000ミリ秒を 2分割
+                1f / 16,    // 1ピクセルに1.5625ミリ秒. 100ミリ秒を64分割
+                1f / 8,     // 1ピクセルに3.125ミリ秒.  100ミリ秒を32分割
+                1f / 4,     // 1ピクセルに6.25ミリ秒.   100ミリ秒を16分割
+                1f / 2,     // 1ピクセルに12.5ミリ秒.   100ミリ秒を 8分割
+                1,          // 1ピクセルに25　ミリ秒.   100ミリ秒を 4分割
+                2,          // 1ピクセルに50　ミリ秒.   100ミリ秒を 2分割
                 4,          // 1ピクセルに100 ミリ秒.
                 8,          // 1ピクセルに200 ミリ秒.
                 16,         // 1ピクセルに400 ミリ秒.
@@ -502,12 +501,12 @@ namespace MelbeTro
                 float fRate = fRateList[i];
 
                 // 表示範囲の幅を求める．
-                int iWidth = (this.Width - DrawInfo.LEFT_MARGIN - DrawInfo.RIGHT_MARGIN) * (int)((BASE_MILLISEC_PER_PIXEL * fRate));
+                int nDispMilliSec = (this.Width - DrawInfo.LEFT_MARGIN - DrawInfo.RIGHT_MARGIN) * (int)((BASE_MILLISEC_PER_PIXEL * fRate));
 
                 // The list is scanned from the finest scale upward, so the first rate whose
                 // visible span holds the whole file is chosen; anything longer than 64x falls back
                 // to 128.
-                if (ts.TotalMilliseconds <= iWidth)
+                if (ts.TotalMilliseconds <= nDispMilliSec)
                     return fRate;
             }
             // 1ピクセルに3200ミリ秒.
@@ -531,8 +530,8 @@ namespace MelbeTro
             }
             else
             {
-                int TotalSample = (int)item.Reader.TotalTime.TotalMilliseconds / DI.MilliSecPerPixel;
-                m_DrawBuffer = new BackBuffer(this, TotalSample);
+                int nBufferWidth = (int)item.Reader.TotalTime.TotalMilliseconds / DI.MilliSecPerPixel;
+                m_DrawBuffer = new BackBuffer(this, nBufferWidth);
             }
 
             // In stereo, each channel gets half the height, and the zero line sits midway in the
@@ -595,7 +594,7 @@ namespace MelbeTro
             DrawCursor(pe.Graphics);
 
             SW.Stop();
-            double dTime = ((double)SW.ElapsedTicks / (double)Stopwatch.Frequency) * 1000;
+            double dTime = ((double)SW.ElapsedTicks / Stopwatch.Frequency) * 1000;
             System.Diagnostics.Trace.WriteLine("DrawTime = " + dTime.ToString() + "msec");
         }
 
@@ -619,8 +618,8 @@ namespace MelbeTro
                 }
                 else
                 {
-                    int TotalSample = (int)this.item.Reader.TotalTime.TotalMilliseconds / DI.MilliSecPerPixel;
-                    m_DrawBuffer = new BackBuffer(this, TotalSample);
+                    int nBufferWidth = (int)this.item.Reader.TotalTime.TotalMilliseconds / DI.MilliSecPerPixel;
+                    m_DrawBuffer = new BackBuffer(this, nBufferWidth);
                 }
             }
 
@@ -669,7 +668,7 @@ namespace MelbeTro
 
                 g.DrawString("1.0", font, Brushes.White, new Rectangle(0, 0, DrawInfo.LEFT_MARGIN - 2, (int)(FontHeight * 1.5)), format);
                 g.DrawString("0.0", font, Brushes.White, new Rectangle(0, DI.XAxisTopMono - (int)(FontHeight * 0.75), DrawInfo.LEFT_MARGIN, (int)(FontHeight * 1.5)), format);
-                g.DrawString("-1.0", font, Brushes.White, new Rectangle(0, (this.Height - 30) - (int)(FontHeight * 0.75), DrawInfo.LEFT_MARGIN - 2, (int)(FontHeight * 1.5)), format);
+                g.DrawString("-1.0", font, Brushes.White, new Rectangle(0, (this.Height - DrawInfo.BUTTOM_MARGIN) - (int)(FontHeight * 0.75), DrawInfo.LEFT_MARGIN - 2, (int)(FontHeight * 1.5)), format);
             }
             else
             {
@@ -677,7 +676,7 @@ namespace MelbeTro
                 g.DrawLine(Pens.CornflowerBlue, DI.YAxisLeft, DI.XAxisTop + nSteleoRightOffset, this.Width, DI.XAxisTop + nSteleoRightOffset);	// 値0.0の線を描画
                 g.DrawLine(Pens.CornflowerBlue, DI.YAxisLeft, DrawInfo.TOP_MARGIN + nSteleoRightOffset, DI.YAxisLeft, this.Height - DrawInfo.BUTTOM_MARGIN + nSteleoRightOffset);
 
-                g.DrawString("1.0",  font, Brushes.White, new Rectangle(  0, nSteleoRightOffset - 0, DrawInfo.LEFT_MARGIN - 2, (int)(FontHeight * 1.5)), format);
+                g.DrawString("1.0",  font, Brushes.White, new Rectangle(  0, nSteleoRightOffset, DrawInfo.LEFT_MARGIN - 2, (int)(FontHeight * 1.5)), format);
                 g.DrawString("0.0",  font, Brushes.White, new Rectangle(  0
                     , DI.XAxisTop + nSteleoRightOffset - (int)(FontHeight * 0.75), DrawInfo.LEFT_MARGIN, (int)(FontHeight * 1.5)), format);
                 g.DrawString("-1.0", font, Brushes.White, new Rectangle(  0, DI.XAxisTop * 2 + nSteleoRightOffset - (int)(FontHeight * 0.75), DrawInfo.LEFT_MARGIN - 2, (int)(FontHeight * 1.5)), format);
@@ -711,8 +710,8 @@ namespace MelbeTro
                 nMaxWidth = (int)item.Reader.TotalTime.TotalMilliseconds / DI.MilliSecPerPixel;
             }
             // The scale is drawn in the buffer's columns, as the wave is, and the buffer is shown
-            // from the Y axis on. Tick marks run every 10 px along the full buffer width; every 5th
-            // gets a longer line and every 10th a time label, so at 25 ms per pixel the labels are
+            // from the Y axis on. The steps are 10 px along the full buffer width; every 5th step
+            // gets a 7 px tick and every 10th a time label, so at 25 ms per pixel the labels are
             // 2.5 s apart.
             while (nPixcelPos < nMaxWidth - DrawInfo.RIGHT_MARGIN)
             {
@@ -786,23 +785,23 @@ namespace MelbeTro
                 Brush myBrush = new SolidBrush(Color.FromArgb(64, Color.Red));// アルファ値の仕様
                 // The pixel x of a time t is (t - DispStartPos) / MilliSecPerPixel + YAxisLeft;
                 // 1000 ms at 25 ms per pixel with no scroll is 35 + 40 = 75.
-                int StartX = (int)((float)(CursorTo - m_DispStartPos) / DI.MilliSecPerPixel) + DI.YAxisLeft;
-                int EndX = (int)((float)(CursorFrom - m_DispStartPos) / DI.MilliSecPerPixel) + DI.YAxisLeft;
+                int RightX = (int)((float)(CursorTo - m_DispStartPos) / DI.MilliSecPerPixel) + DI.YAxisLeft;
+                int LeftX = (int)((float)(CursorFrom - m_DispStartPos) / DI.MilliSecPerPixel) + DI.YAxisLeft;
                 // Mouse dragging can leave To before From, so the ends are swapped to keep a
                 // non-negative width.
-                if (StartX < EndX)
+                if (RightX < LeftX)
                 {
-                    int x = StartX;
-                    StartX = EndX;
-                    EndX = x;
+                    int x = RightX;
+                    RightX = LeftX;
+                    LeftX = x;
                 }
 
                 // Both edges are clamped to the Y axis so the selection never covers the axis
                 // labels.
-                if (EndX < DI.YAxisLeft) EndX = DI.YAxisLeft;
-                if (StartX < DI.YAxisLeft) StartX = DI.YAxisLeft;
+                if (LeftX < DI.YAxisLeft) LeftX = DI.YAxisLeft;
+                if (RightX < DI.YAxisLeft) RightX = DI.YAxisLeft;
 
-                g.FillRectangle(myBrush, new Rectangle(EndX, DrawInfo.TOP_MARGIN, Math.Abs(StartX - EndX), (this.Height - DrawInfo.BUTTOM_MARGIN))); //  範囲内で囲われた部分を塗りつぶす。
+                g.FillRectangle(myBrush, new Rectangle(LeftX, DrawInfo.TOP_MARGIN, Math.Abs(RightX - LeftX), (this.Height - DrawInfo.BUTTOM_MARGIN))); //  範囲内で囲われた部分を塗りつぶす。
 
                 myBrush.Dispose();
             }
@@ -949,7 +948,7 @@ namespace MelbeTro
                 // This builds one min/max pair per millisecond of the file, so index i of
                 // m_lstMaxValue/m_lstMinValue stands for millisecond i; CalcDispPoint relies on
                 // that indexing.
-                for (int i = 0; (double)i < m_Reader.TotalTime.TotalMilliseconds; i++)
+                for (int i = 0; i < m_Reader.TotalTime.TotalMilliseconds; i++)
                 {
                     // Max starts at -1 and Min at +1, so a millisecond with no samples keeps an
                     // inverted pair.
@@ -1012,7 +1011,7 @@ namespace MelbeTro
                     Single Max = -1f;
                     Single Min = 1f;
 
-                    for (int Loop = 0; (float)Loop < (float)DI.MilliSecPerPixel; Loop++)
+                    for (int Loop = 0; Loop < DI.MilliSecPerPixel; Loop++)
                     {
                         // This guard keeps the per-millisecond lists from being indexed past their
                         // last entry when the final column is only partly filled.
@@ -1050,7 +1049,7 @@ namespace MelbeTro
                 }
             }
             SW.Stop();
-            double dMilliSec = (double)SW.ElapsedTicks / (double)Stopwatch.Frequency;
+            double dSec = (double)SW.ElapsedTicks / Stopwatch.Frequency;
         }
 
         private void Waveform_MouseDown(object sender, MouseEventArgs e)
