@@ -83,19 +83,19 @@ namespace MelbeTro
 		public void MakeTiggerName() {
 			string strTirggerName = "";
 
-			if (m_StartTrigger.Key != null && m_StartTrigger.Key != Keys.Escape && m_StartTrigger.Key != null
+			if (m_StartTrigger.Key != null && m_StartTrigger.Key != Keys.Escape
 				|| m_StartTrigger.NoteNo != -1 || m_StartTrigger.PadID != -1)
 				strTirggerName += "SS ";
 
-			if (m_PauseTrigger.Key != null && m_PauseTrigger.Key != Keys.Escape && m_PauseTrigger.Key != null
+			if (m_PauseTrigger.Key != null && m_PauseTrigger.Key != Keys.Escape
 				|| m_PauseTrigger.NoteNo != -1 || m_PauseTrigger.PadID != -1)
 				strTirggerName += "PS ";
 
-			if (m_FadeInTrigger.Key != null && m_FadeInTrigger.Key != Keys.Escape && m_FadeInTrigger.Key != null
+			if (m_FadeInTrigger.Key != null && m_FadeInTrigger.Key != Keys.Escape
 				|| m_FadeInTrigger.NoteNo != -1 || m_FadeInTrigger.PadID != -1)
 				strTirggerName += "FI ";
 
-			if (m_FadeOutTrigger.Key != null && m_FadeOutTrigger.Key != Keys.Escape && m_FadeOutTrigger.Key != null
+			if (m_FadeOutTrigger.Key != null && m_FadeOutTrigger.Key != Keys.Escape
 				|| m_FadeOutTrigger.NoteNo != -1 || m_FadeOutTrigger.PadID != -1)
 				strTirggerName += "FO ";
 
@@ -276,7 +276,7 @@ namespace MelbeTro
 
 		/// <summary>
 		/// Maps the pan range -1..1 to -100..100 and rounds to the nearest whole number, so a
-		/// slider value such as -53 (stored as 0.53) reads back unchanged.
+		/// stored 0.53 reads back as 53 and not 52.
 		/// Unlike PanValue, the setter does not push the value to a loaded channel.
 		/// </summary>
 		public int PanIntValue {

@@ -35,7 +35,7 @@ namespace MelbeTro
 
             // Orders by QueNo ascending; null items sort first. Subtraction cannot overflow
             // because QueNo values come from GetMaxQueNo()+1 and stay small.
-            return (int)((QueItem)lhs).QueNo - (int)((QueItem)rhs).QueNo;
+            return lhs.QueNo - rhs.QueNo;
         }
 
         /// <summary>
@@ -134,18 +134,18 @@ namespace MelbeTro
             // empty list yields 0.
             for (id = 0; id < int.MaxValue; id++)
             {
-                bool bFlag = false;
+                bool bUsed = false;
 
                 foreach (QueItem item in m_lstQueItem)
                 {
                     if (id == item.QueID)
                     {
-                        bFlag = true;
+                        bUsed = true;
                         break;
                     }
                 }
 
-                if (bFlag == false)
+                if (bUsed == false)
                     break;
             }
 
@@ -349,7 +349,7 @@ namespace MelbeTro
 
             if (itemList.Count == 0) return null;
 
-            return itemList; ;
+            return itemList;
         }
 
         /// <summary>

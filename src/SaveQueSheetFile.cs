@@ -15,7 +15,7 @@ namespace MelbeTro
             if (rhs == null) return 1;
 
             // Saved and loaded lists are ordered by QueID, not by QueNo.
-            return (int)((QueItem)lhs).QueID - (int)((QueItem)rhs).QueID;
+            return lhs.QueID - rhs.QueID;
         }
 
         public List<QueItem> m_lstQueItem;

@@ -169,11 +169,11 @@ namespace MelbeTro
         /// </summary>
         private static void OnElapsed_WatchTimer(object sender, ElapsedEventArgs e)
         {
+            // Runs on the UI thread through the timer's SynchronizingObject.
             bool bPlaying = false;
 
             foreach (QueItem item in QueSheetManager.GetInstance().QueItemList)
             {
-                // Runs on the UI thread through the timer's SynchronizingObject.
                 if (item.Reader == null || item.WavePlayer == null) continue;
 
                 // プロバイダがそれ自身で再生を終了しているかどうか
@@ -446,10 +446,10 @@ namespace MelbeTro
             m_lstNowPlayingQue.Remove(item);
         }
 
+        private static readonly string[] NoteNames = { "C", "C#", "D", "D#", "E", "F", "F#", "G", "G#", "A", "A#", "B" };
         /// <summary>
         /// ノートNoからノート名(C5とか)を取得する
         /// </summary>
-        private static readonly string[] NoteNames = { "C", "C#", "D", "D#", "E", "F", "F#", "G", "G#", "A", "A#", "B" };
         public static string GetNoteName(int nNoteNo)
         {
             // Octave is nNoteNo/12 with no offset: note 60 gives "C5". A -1 input would index the

@@ -22,7 +22,7 @@ namespace MelbeTro
 			で求まるが、-60.0は0.0にして返す
 			（-59.99999とかもあるからRoundで取る）
 			*/
-			float db_out = (float)(Math.Pow(10.0, (double)(db / 20.0f)));
+			float db_out = (float)Math.Pow(10.0, db / 20.0f);
 			// Rounding catches inputs like -59.99999 that should count as -60 dB; those return
 			// silence instead of about 0.001.
 			if(Math.Round(db) == -60.0){
