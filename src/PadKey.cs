@@ -90,7 +90,7 @@ namespace MelbeTro
         protected override void OnDragEnter(DragEventArgs e)
         {
             base.OnDragEnter(e);
-            if(m_Owner.GetDraggingQueID() != -1 && m_Owner.GetDraggingQueItem() != null) {
+            if(m_Owner.GetDraggingRowIndex() != -1 && m_Owner.GetDraggingQueItem() != null) {
                 e.Effect = DragDropEffects.Move;
             } else {
                 e.Effect = DragDropEffects.None;
@@ -103,7 +103,7 @@ namespace MelbeTro
         protected override void OnDragDrop(DragEventArgs e)
         {
             base.OnDragDrop(e);
-            if(m_Owner.GetDraggingQueID() != -1 && m_Owner.GetDraggingQueItem() != null) {
+            if(m_Owner.GetDraggingRowIndex() != -1 && m_Owner.GetDraggingQueItem() != null) {
                 m_Owner.SetQueItemToVirtualPad(m_nPadID);
             }
         }

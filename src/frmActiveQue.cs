@@ -257,8 +257,6 @@ namespace MelbeTro
             var hit = dgvActiveQue.HitTest(e.X, e.Y);
             if (hit.Type != DataGridViewHitTestType.Cell) return;
 
-            var rect = dgvActiveQue.GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false);
-
             // These rectangles must match where CreateActiveQueBitmap draws the pause and stop
             // icons: 2 px from the left and right edges, 15 px from the top, BUTTON_SIZE square.
             Rectangle rctPause = new System.Drawing.Rectangle(2, 15, BUTTON_SIZE, BUTTON_SIZE);
@@ -306,8 +304,6 @@ namespace MelbeTro
             // icons before the pause or stop action runs.
             m_ButtonState[hit.RowIndex].PausePushed = false;
             m_ButtonState[hit.RowIndex].StopPushed = false;
-
-            var rect = dgvActiveQue.GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false);
 
             Rectangle rctPause = new System.Drawing.Rectangle(2, 15, BUTTON_SIZE, BUTTON_SIZE);
             Rectangle rctStop = new System.Drawing.Rectangle(dgvActiveQue.Columns["colPlayStatus"].Width - BUTTON_SIZE - 2, 15, BUTTON_SIZE, BUTTON_SIZE);
@@ -393,17 +389,17 @@ namespace MelbeTro
         private void ChangeAllPauseButtonBitmap()
         {
             bool bPlaying = false;
-            int iCountPlaying = 0;
+            int iCountActive = 0;
             foreach (QueItem item in SoundManager.GetInstance().NowPlayingQueList)
             {
-                iCountPlaying++;
+                iCountActive++;
                 if (item.WavePlayer.PlaybackState == PlaybackState.Playing)
                 {
                     bPlaying = true;
                     break;
                 }
             }
-            if (bPlaying || iCountPlaying == 0)
+            if (bPlaying || iCountActive == 0)
             {
                 cmdAllPause.BackgroundImage = bmpPause;
             }
@@ -490,9 +486,7 @@ namespace MelbeTro
                 graphics.DrawString(item.Title, font, brushTitle, rectTitle, format);
 
                 Rectangle rectTimer = new Rectangle(40, row.Height / 2, column.Width / 2, row.Height / 2);
-                string text = "{0}";
-                string time;
-                time = string.Format(text, item.Reader.CurrentTime.ToString(@"mm\:ss"));
+                string time = string.Format("{0}", item.Reader.CurrentTime.ToString(@"mm\:ss"));
                 format.Alignment = StringAlignment.Near;
                 graphics.DrawString(time, font, brushTimer, rectTimer, format);
 
@@ -529,9 +523,9 @@ namespace MelbeTro
                 // right-aligned text clear of the stop button.
                 Rectangle rectRemain = new Rectangle(column.Width - 220, row.Height / 2, 180, row.Height / 2);
                 TimeSpan tsRemain = item.Reader.TotalTime - item.Reader.CurrentTime;
-                string text2 = string.Format("-{0}", tsRemain.ToString(@"mm\:ss"));
+                string strRemain = string.Format("-{0}", tsRemain.ToString(@"mm\:ss"));
                 format.Alignment = StringAlignment.Far;
-                graphics.DrawString(text2, font, brushTimer, rectRemain, format);
+                graphics.DrawString(strRemain, font, brushTimer, rectRemain, format);
 
                 format.Dispose();
             }

@@ -186,7 +186,7 @@ namespace MelbeTro
             // called directly to sync the enabled state either way.
             this.chkUseMidiInDevice_CheckedChanged(this.chkUseMidiInDevice, EventArgs.Empty);
             // A FadeType or WheelToVolumeAmount outside the combo range makes SelectedIndex throw;
-            // the shown load path does not range-check them.
+            // LoadConfig does not range-check them.
             cmbFadeType.SelectedIndex = (int)ConfigManager.GetInstance().FadeType;
             cmbWheelToVolumeAmount.SelectedIndex = ConfigManager.GetInstance().WheelToVolumeAmount;
             chkUseWaveformTool.Checked = ConfigManager.GetInstance().IsUseWaveformTool;

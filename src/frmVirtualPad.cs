@@ -154,12 +154,11 @@ namespace MelbeTro
         }
 
         /// <summary>
-        /// ドラッグしているQueIDを返す
+        /// ドラッグしている行のインデックスを返す
         /// </summary>
         /// <returns></returns>
-        public int GetDraggingQueID()
+        public int GetDraggingRowIndex()
         {
-            // The value read is the main form's grab row index, returned as the dragged cue ID.
             return m_ParentWnd.m_OwnBeginGrabRowIndex;
         }
 
@@ -239,7 +238,7 @@ namespace MelbeTro
                 Size sizeSetting = Properties.Settings.Default.VirtualPadFormSize;
                 // A zero width or height means no size was ever saved, so the default designer
                 // bounds are kept.
-                if(sizeSetting.Width != 0 && Properties.Settings.Default.VirtualPadFormSize.Height != 0) {
+                if(sizeSetting.Width != 0 && sizeSetting.Height != 0) {
                     this.Location = Properties.Settings.Default.VirtualPadFormLocation;
                     this.Size = Properties.Settings.Default.VirtualPadFormSize;
                 }
@@ -389,8 +388,8 @@ namespace MelbeTro
 
         private void cmbColRowCount_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ColRow st = (ColRow)cmbColRowCount.SelectedIndex;
-            switch(st) {
+            ColRow colRow = (ColRow)cmbColRowCount.SelectedIndex;
+            switch(colRow) {
                 case ColRow._4x2:
                     this.tlpPanel.ColumnCount = 4;
                     this.tlpPanel.RowCount = 2;
@@ -415,7 +414,7 @@ namespace MelbeTro
 
             m_DispInfo.nColCount = tlpPanel.ColumnCount;
             m_DispInfo.nRowCount = tlpPanel.RowCount;
-            m_ColRowSetting = st;
+            m_ColRowSetting = colRow;
 
 
             UpdatePadKeys();
@@ -528,7 +527,7 @@ namespace MelbeTro
             if(chkNanoPad.Checked) {
                 // Index 2 is 8x2, the 16-pad layout that the note table and the two-row walk rely
                 // on. This also raises the layout handler, which redraws.
-                cmbColRowCount.SelectedIndex = 2; // 2段8列に固定
+                cmbColRowCount.SelectedIndex = (int)ColRow._8x2; // 2段8列に固定
                 cmbColRowCount.Enabled = false;
             } else {
                 cmbColRowCount.Enabled = true;
