@@ -974,7 +974,7 @@ namespace MelbeTro
             this.txtKeyPause.Size = new System.Drawing.Size(42, 19);
             this.txtKeyPause.TabIndex = 28;
             this.txtKeyPause.TabStop = false;
-            this.txtKeyPause.TextChanged += new System.EventHandler(this.txtPause_TextChanged);
+            this.txtKeyPause.TextChanged += new System.EventHandler(this.txtKeyPause_TextChanged);
             this.txtKeyPause.Enter += new System.EventHandler(this.txtKey_Enter);
             this.txtKeyPause.Leave += new System.EventHandler(this.txtKey_Leave);
             // 

@@ -16,7 +16,7 @@ namespace MelbeTro
     {
         private const string FONT_NAME = "Meiryo UI";
 
-        private frmMain.TabPageManager m_TabMan;
+        private TabPageManager m_TabMan;
         private frmActiveQue m_wndActiveQue;
         private frmVirtualPad m_wndVirtualPad;
         private frmKeyboard m_wndKeyboard;
@@ -27,8 +27,8 @@ namespace MelbeTro
         private int m_DropDestinationRowIndex;
         private bool m_DropDestinationIsNextRow;
 
-        public frmMain.UpdateAllPlayStatusNotify UpdateAllPlayStatusNotifyFunction;
-        public frmMain.PushVirtualPadNotify PushVirtualPadNotifyFunction;
+        public UpdateAllPlayStatusNotify UpdateAllPlayStatusNotifyFunction;
+        public PushVirtualPadNotify PushVirtualPadNotifyFunction;
 
         private LevelMeter m_LevelMeter = new LevelMeter();
         private Bitmap m_bmpStop = Properties.Resources.Stop;
@@ -55,8 +55,8 @@ namespace MelbeTro
             InitializeComponent();
             this.MouseWheel += new MouseEventHandler(frmMain_MouseWheel);
             LoadConfig();
-            UpdateAllPlayStatusNotifyFunction = new frmMain.UpdateAllPlayStatusNotify(UpdateAllPlayStatus);
-            PushVirtualPadNotifyFunction = new frmMain.PushVirtualPadNotify(OnVirtualPadPushed);
+            UpdateAllPlayStatusNotifyFunction = new UpdateAllPlayStatusNotify(UpdateAllPlayStatus);
+            PushVirtualPadNotifyFunction = new PushVirtualPadNotify(OnVirtualPadPushed);
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace MelbeTro
                 Size formSize = Properties.Settings.Default.MainFormSize;
                 if (formSize.Width != 0)
                 {
-                    if (Properties.Settings.Default.MainFormSize.Height != 0)
+                    if (formSize.Height != 0)
                     {
                         WindowState = Properties.Settings.Default.MainFormState;
                         // A minimized saved state is opened as normal so the window is never
@@ -298,7 +298,7 @@ namespace MelbeTro
         /// </summary>
         protected override void WndProc(ref Message m)
         {
-            WINDOW_MESSAGES msg = (WINDOW_MESSAGES)(uint)m.Msg;
+            WINDOW_MESSAGES msg = (WINDOW_MESSAGES)m.Msg;
             if (msg == WINDOW_MESSAGES.WM_DEVICECHANGE)
             {
                 SetupMidiInputDevice();
@@ -354,7 +354,7 @@ namespace MelbeTro
             // default missing-image icon.
             dgvQueSheet.Columns["colStatusImage"].DefaultCellStyle.NullValue = null;
             dgvQueSheet.Columns["colProgress"].DefaultCellStyle.NullValue = null;
-            m_TabMan = new frmMain.TabPageManager(tabDetail);
+            m_TabMan = new TabPageManager(tabDetail);
             m_TabMan.ChangeAllTabPageVisible(false);
             tsProgress.Visible = false;
             return true;
@@ -382,10 +382,10 @@ namespace MelbeTro
             DataGridViewRow row = new DataGridViewRow();
             row.CreateCells(dgvQueSheet);
             int rowIndex = dgvQueSheet.Rows.Add(row);
-            // The row gets its ID, and the item becomes the selected one, only as the current cell
-            // moves to it. The selection handler first writes the boxes back into the previous
-            // cue and reloads them, and any box whose text changes then is stored into the
-            // selected cue and redraws that cue's row.
+            // The row gets its ID before the current cell moves to it, so the selection handler
+            // finds the item. That handler first writes the boxes back into the previous cue and
+            // reloads them, and any box whose text changes then is stored into the selected cue
+            // and redraws that cue's row.
             dgvQueSheet["colQueID", rowIndex].Value = item.QueID.ToString();
             dgvQueSheet.Rows[rowIndex].Selected = true;
             dgvQueSheet.CurrentCell = dgvQueSheet[1, rowIndex];
@@ -415,7 +415,7 @@ namespace MelbeTro
 
         /// <summary>
         /// Removes the item from the manager and deletes the row under the current cell. With
-        /// `FullRowSelect` and `MultiSelect` off, that is the selected row.
+        /// `FullRowSelect` on and `MultiSelect` off, that is the selected row.
         /// </summary>
         private void cmdRemove_Click(object sender, EventArgs e)
         {
@@ -1036,19 +1036,19 @@ namespace MelbeTro
                 UpdateGridRow(m_SelectedQueItem.QueID);
                 SaveDisplayInfoToQueItem(m_SelectedQueItem);
             }
-            if (m_Status == MelbeTro.SystemStatus.Editing)
+            if (m_Status == SystemStatus.Editing)
             {
-                ChangeSystemStatus(MelbeTro.SystemStatus.Playing);
+                ChangeSystemStatus(SystemStatus.Playing);
                 return;
             }
-            if (m_Status == MelbeTro.SystemStatus.Playing)
+            if (m_Status == SystemStatus.Playing)
             {
-                ChangeSystemStatus(MelbeTro.SystemStatus.Editing);
+                ChangeSystemStatus(SystemStatus.Editing);
             }
         }
 
         /// <summary>
-        /// Mode switch between editing and playing. `UpdateControlsStatus` re-registers the key
+        /// Mode switch between editing and playing. `UpdateControlsStatus` starts or stops the key
         /// hook for the new mode.
         /// </summary>
         private void ChangeSystemStatus(SystemStatus sts)
@@ -1060,7 +1060,7 @@ namespace MelbeTro
 
         private void UpdateControlsStatus()
         {
-            if (m_Status == MelbeTro.SystemStatus.Editing)
+            if (m_Status == SystemStatus.Editing)
             {
                 cmdExec.BackColor = Color.Red;
                 cmdExec.Text = "開始";
@@ -1072,7 +1072,7 @@ namespace MelbeTro
                     KeyboardHook.Stop();
                 }
             }
-            else if (m_Status == MelbeTro.SystemStatus.Playing)
+            else if (m_Status == SystemStatus.Playing)
             {
                 cmdExec.BackColor = Color.DodgerBlue;
                 cmdExec.Text = "停止";
@@ -1085,18 +1085,18 @@ namespace MelbeTro
                 KeyboardHook.Start();
             }
             // Structural edits and file commands are only allowed in editing mode.
-            pageDetail.Enabled = m_Status == MelbeTro.SystemStatus.Editing;
-            pageTrigger.Enabled = m_Status == MelbeTro.SystemStatus.Editing;
-            pagePlayCond.Enabled = m_Status == MelbeTro.SystemStatus.Editing;
-            cmdAdd.Enabled = m_Status == MelbeTro.SystemStatus.Editing;
-            新規作成NToolStripMenuItem.Enabled = m_Status == MelbeTro.SystemStatus.Editing;
-            開くOToolStripMenuItem.Enabled = m_Status == MelbeTro.SystemStatus.Editing;
-            上書き保存SToolStripMenuItem.Enabled = m_Status == MelbeTro.SystemStatus.Editing;
-            名前を付けて保存AToolStripMenuItem.Enabled = m_Status == MelbeTro.SystemStatus.Editing;
-            設定CToolStripMenuItem.Enabled = m_Status == MelbeTro.SystemStatus.Editing;
-            cmdRemove.Enabled = m_Status == MelbeTro.SystemStatus.Editing;
-            cmdUp.Enabled = m_Status == MelbeTro.SystemStatus.Editing;
-            cmdDown.Enabled = m_Status == MelbeTro.SystemStatus.Editing;
+            pageDetail.Enabled = m_Status == SystemStatus.Editing;
+            pageTrigger.Enabled = m_Status == SystemStatus.Editing;
+            pagePlayCond.Enabled = m_Status == SystemStatus.Editing;
+            cmdAdd.Enabled = m_Status == SystemStatus.Editing;
+            新規作成NToolStripMenuItem.Enabled = m_Status == SystemStatus.Editing;
+            開くOToolStripMenuItem.Enabled = m_Status == SystemStatus.Editing;
+            上書き保存SToolStripMenuItem.Enabled = m_Status == SystemStatus.Editing;
+            名前を付けて保存AToolStripMenuItem.Enabled = m_Status == SystemStatus.Editing;
+            設定CToolStripMenuItem.Enabled = m_Status == SystemStatus.Editing;
+            cmdRemove.Enabled = m_Status == SystemStatus.Editing;
+            cmdUp.Enabled = m_Status == SystemStatus.Editing;
+            cmdDown.Enabled = m_Status == SystemStatus.Editing;
         }
 
         /// <summary>
@@ -1139,7 +1139,7 @@ namespace MelbeTro
             }
         }
 
-        private void txtPause_TextChanged(object sender, EventArgs e)
+        private void txtKeyPause_TextChanged(object sender, EventArgs e)
         {
             if (m_SelectedQueItem == null)
             {
@@ -1380,8 +1380,8 @@ namespace MelbeTro
                 int queID = int.Parse(dgvQueSheet["colQueID", rowIndex].Value.ToString());
                 QueItem rowItem = QueSheetManager.GetInstance().GetQueItemFromID(queID);
                 items.Add(rowItem);
-                // The grid cell is set to an int here, while other places store strings. Readers
-                // use `Value.ToString()`, so both forms parse.
+                // The grid cell is set to an int here and in MoveGridRow, while other places store
+                // strings. Readers use `Value.ToString()`, so both forms parse.
                 dgvQueSheet["colQueID", rowIndex].Value = rowIndex;
             }
             int newQueID = 0;
@@ -1512,8 +1512,8 @@ namespace MelbeTro
         }
 
         /// <summary>
-        /// Prompts only when there is a file name or any cues. Yes saves first, No discards, and
-        /// Cancel keeps everything.
+        /// Prompts when there is a file name or any cues; the file name is never empty, so it
+        /// always prompts. Yes saves first, No discards, and Cancel keeps everything.
         /// </summary>
         private void 新規作成NToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -1771,7 +1771,7 @@ namespace MelbeTro
         /// </summary>
         private void NotifyMidiNoteOn(NoteOnEvent e)
         {
-            if (m_Status == MelbeTro.SystemStatus.Editing)
+            if (m_Status == SystemStatus.Editing)
             {
                 TextBox[] midiBoxes = new TextBox[] { txtMidiPlay, txtMidiPause, txtMidiFadeIn, txtMidiFadeOut };
                 foreach (TextBox box in midiBoxes)
@@ -1942,7 +1942,7 @@ namespace MelbeTro
         private void dgvQueSheet_DragEnter(object sender, DragEventArgs e)
         {
             Trace.WriteLine("dgvQueSheet_DragEnter");
-            if (m_Status == MelbeTro.SystemStatus.Playing)
+            if (m_Status == SystemStatus.Playing)
             {
                 e.Effect = DragDropEffects.None;
                 Trace.WriteLine("dgvQueSheet_DragEnter: DragDropEffects.None1");
@@ -1967,7 +1967,7 @@ namespace MelbeTro
         private void dgvQueSheet_DragDrop(object sender, DragEventArgs e)
         {
             Trace.WriteLine("dgvQueSheet_DragDrop");
-            if (m_Status == MelbeTro.SystemStatus.Playing)
+            if (m_Status == SystemStatus.Playing)
             {
                 return;
             }
@@ -2227,7 +2227,7 @@ namespace MelbeTro
 
         private void dgvQueSheet_CellMouseMove(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (m_Status == MelbeTro.SystemStatus.Playing)
+            if (m_Status == SystemStatus.Playing)
             {
                 return;
             }
@@ -2259,7 +2259,7 @@ namespace MelbeTro
         /// </summary>
         private void dgvQueSheet_DragOver(object sender, DragEventArgs e)
         {
-            if (m_Status == MelbeTro.SystemStatus.Playing || m_OwnBeginGrabRowIndex == -1)
+            if (m_Status == SystemStatus.Playing || m_OwnBeginGrabRowIndex == -1)
             {
                 return;
             }
@@ -2397,9 +2397,8 @@ namespace MelbeTro
                     int queID = int.Parse(dgvQueSheet["colQueID", rowIndex].Value.ToString());
                     QueItem rowItem = QueSheetManager.GetInstance().GetQueItemFromID(queID);
                     items.Add(rowItem);
-                    // The ID cell is overwritten as the loop goes, but only rows after `from` are
-                    // read afterwards through their old values. Those rows are read before they
-                    // are overwritten, so the lookups still see the old IDs.
+                    // The ID cell is overwritten as the loop goes. Each row's ID is read before its
+                    // cell is overwritten, so the lookups still see the old IDs.
                     dgvQueSheet["colQueID", rowIndex].Value = rowIndex;
                 }
             }
@@ -2463,13 +2462,13 @@ namespace MelbeTro
         private string GetVolumeString(float fDecibel)
         {
             string text;
-            if (Math.Round((double)fDecibel) == -60d)
+            if (Math.Round(fDecibel) == -60d)
             {
                 text = "-∞ db";
             }
             else
             {
-                text = string.Format("{0:f1} db", Math.Round((double)fDecibel, 1));
+                text = string.Format("{0:f1} db", Math.Round(fDecibel, 1));
             }
             return text;
         }
@@ -2481,8 +2480,7 @@ namespace MelbeTro
         /// </summary>
         private string GetPanString(float fPanValue)
         {
-            string text = string.Format("{0}", Math.Round((double)(fPanValue * -100f)));
-            return text;
+            return string.Format("{0}", Math.Round(fPanValue * -100f));
         }
 
         public class TabPageManager
