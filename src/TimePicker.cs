@@ -11,7 +11,7 @@ namespace MelbeTro
 	public class TimePicker : UserControl
 	{
 		/// <summary>
-		/// /1バイト文字の幅をピクセルで表現します。
+		/// 1バイト文字の幅をピクセルで表現します。
 		/// </summary>
 		private const int OneDigitCharWidth = 10;
 		/// <summary>
@@ -96,8 +96,8 @@ namespace MelbeTro
 
 			m_bReadOnly = false;
 
-			// Left edge in pixels of each glyph inside lblSeconds: 11, 21, 26, 36, 46, 56. Index 1
-			// to 2 is the narrower dot slot.
+			// Right edge in pixels of each glyph's hit zone inside lblSeconds: 11, 21, 26, 36, 46,
+			// 56. Index 1 to 2 is the narrower dot slot.
 			m_nBorderPos = new int[6];
 			// The first digit is drawn at x=1, so 11 is where the second digit starts and also
 			// where the first digit's hit zone ends.
@@ -150,7 +150,7 @@ namespace MelbeTro
 		private void ConvertCharsToTimeSpan()
 		{
 			// Concatenating the two digit strings gives "05" from "0" and "5"; the constructor
-			// fills every slot, so parsing does not fail.
+			// fills every digit slot, so parsing does not fail.
 			int nMinutes = 0;
 			// メソッドが失敗した場合はnMinutesにゼロが代入されます。
 			if (int.TryParse(m_chValue[0] + m_chValue[1], out nMinutes) == false)
@@ -309,8 +309,8 @@ namespace MelbeTro
 				pe.Graphics.DrawString(m_chValue[2], font, foreBrush, 1, 1);//0
 				pe.Graphics.DrawString(m_chValue[3], font, foreBrush, m_nBorderPos[0], 1);//1
 				
-				// The dot is drawn black regardless of Enabled because it has no entry in
-				// m_chValue.
+				// The dot has no entry in m_chValue, so it is drawn directly, in black regardless
+				// of Enabled.
 				pe.Graphics.DrawString(".", font, Brushes.Black, m_nBorderPos[1], 1); //ドットは数字と違うので直接書く
 
 				pe.Graphics.DrawString(m_chValue[5], font, foreBrush, m_nBorderPos[2], 1);//4
