@@ -469,7 +469,7 @@ namespace MelbeTro
             }
             dgvQueSheet["colVolume", rowIndex].Value = GetVolumeString(item.DecivelValue);
             dgvQueSheet["colPan", rowIndex].Value = GetPanString(item.PanValue);
-            dgvQueSheet["colProgress", rowIndex].Value = CreatePlayingBitmap(item);
+            SetProgressImage(rowIndex, item);
         }
 
         /// <summary>
@@ -507,7 +507,15 @@ namespace MelbeTro
                         break;
                 }
             }
-            // The previous progress image is released once the new one is in the cell.
+            SetProgressImage(rowIndex, item);
+        }
+
+        /// <summary>
+        /// Puts a new progress image in the row's cell. The previous one is released once the new
+        /// one is in the cell.
+        /// </summary>
+        private void SetProgressImage(int rowIndex, QueItem item)
+        {
             Image oldProgress = dgvQueSheet["colProgress", rowIndex].Value as Image;
             dgvQueSheet["colProgress", rowIndex].Value = CreatePlayingBitmap(item);
             if (oldProgress != null)
